@@ -283,7 +283,7 @@ namespace FileArchive {
 			else {
 				// パスワード読み込みができて 読み込み成功
 				bool bSuccess = false;
-				if ( a.pswdtype != PasswordType.Hardware ) {
+				if ( a.pswdtype != PasswordType.ONLY_HARDWARE ) {
 					DG_InputBox d = new DG_InputBox( InputBox );
 					object[] prm = { "", "" };
 
@@ -292,7 +292,7 @@ namespace FileArchive {
 					}
 					a.password = (string)prm[0];
 					a.newpassword = (string)prm[1];
-					if ( a.pswdtype == PasswordType.Pass ) {
+					if ( a.pswdtype == PasswordType.ONLY_PASSWORD ) {
 						bSuccess = ReadFileSetting2( ms, a.password );
 					}
 				}
@@ -319,11 +319,11 @@ namespace FileArchive {
 							}
 						}
 						if ( bSuccess ) {
-							if ( a.pswdtype != PasswordType.Hardware ) {
-								a.pswdtype = PasswordType.Both;
+							if ( a.pswdtype != PasswordType.ONLY_HARDWARE ) {
+								a.pswdtype = PasswordType.BOTH;
 							}
 							else {
-								a.pswdtype = PasswordType.Hardware;
+								a.pswdtype = PasswordType.ONLY_HARDWARE;
 							}
 							break;
 						}

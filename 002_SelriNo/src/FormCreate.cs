@@ -600,7 +600,7 @@ namespace SelriNo
 				Close();
 			}
 		}
-		public static string GetHardwareKey(string[] hwprof)
+		public static string GetHardwareKey(params string[] hwprof)
 		{
 			int cnt = 0;
 			string absPathName = null;

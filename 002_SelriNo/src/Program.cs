@@ -111,7 +111,7 @@ namespace SelriNo
                     // Any stored password is discarded; one is always asked for again, except in
                     // hardware-only mode.
                     arc.password = "";
-                    if (arc.pswdtype != PasswordType.hardwareonly)
+                    if (arc.pswdtype != PasswordType.ONLY_HARDWARE)
                     {
                         FormInput input = new FormInput(false);
                         if (input.ShowInputForm(null) == DialogResult.Cancel)
@@ -119,9 +119,9 @@ namespace SelriNo
                         arc.password = input.password1;
                     }
 
-                    // Every type except none appends the hardware key after a colon. For example,
+                    // Every type except ONLY_PASSWORD appends the hardware key after a colon. For example,
                     // password "abc" with key K gives "abc:K", and hardware-only gives ":K".
-                    if (arc.pswdtype != PasswordType.none)
+                    if (arc.pswdtype != PasswordType.ONLY_PASSWORD)
                     {
                         string hdc = FormCreate.GetHardwareKey(arc.hwprofile1, arc.hwprofile2, arc.hwprofile3);
                         // A null key means the required hardware is absent, so nothing is created.
