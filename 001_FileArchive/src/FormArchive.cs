@@ -338,7 +338,7 @@ namespace FileArchive {
 		}
 		/// <summary>
 		/// Reads the entry count in plain form, then the entries through the cipher if one is used.
-		/// Returns false if any entry has position 0. A read error clears the list but still
+		/// Returns false if any file entry has position 0. A read error clears the list but still
 		/// returns the flag as it stood.
 		/// </summary>
 		bool LoadFileDataList( FileStream mainFS, BinaryReader mainBR, ICryptoTransform ict ) {
@@ -381,9 +381,9 @@ namespace FileArchive {
 					tfd.sizeBefore = br.ReadInt64();		//オリジナルサイズ
 					tfd.sizeAfter = br.ReadInt64();			//アーカイブ上のサイズ
 					tfd.position = br.ReadInt64();
-					// Folder entries are also written with position 0, so any archive that holds a
-					// folder entry makes this return false.
-					if ( tfd.position == 0 ) {
+					// Folder entries are always written with position 0; only a file entry can be
+					// half written.
+					if ( tfd.position == 0 && !tfd.filename.StartsWith( ">" ) ) {
 						//書きかけのアーカイブ
 						bFound = false;
 					}
@@ -470,9 +470,9 @@ namespace FileArchive {
 					fs.Write( buf, 0, c );
 
 					DG_SetPosition sp = SetFPos;
-					// Scales to the 0–1000 range set by SetFileRange; since fs is the file being
-					// written, Position equals Length and the bar always reads 1000.
-					object[] prms = { (int)( 1000 * fs.Position / fs.Length ) };
+					// Scales to the 0–1000 range set by SetFileRange, by how far the entry's stored
+					// data has been read.
+					object[] prms = { (int)( 1000 * ( mfs.Position - tfd.position ) / tfd.sizeAfter ) };
 					Invoke( sp, prms );
 				}
 			}
@@ -832,7 +832,7 @@ namespace FileArchive {
 
 			// Paths are cut to be relative to a.folder (olen characters) before matching; the root
 			// itself becomes "" and gets no folder entry.
-			string filedir = dir.Substring( ef.olen );  //とりあえず整形
+			string filedir = dir.Substring( ef.olen ).Replace( Path.DirectorySeparatorChar, '\\' ).TrimStart( '\\' );  //とりあえず整形
 			foreach ( System.Text.RegularExpressions.Regex ex in ef.igndef ) {
 				if ( ex.Match( filedir ).Success ) {
 					// Matching an ignore pattern skips the whole folder only when priIgnDef is
@@ -860,7 +860,7 @@ namespace FileArchive {
 			}
 			string[] filenames = Directory.GetFiles( dir );	//ファイルを対象にする
 			foreach ( string filename in filenames ) {
-				string file = filename.Substring( ef.olen );	//とりあえず整形
+				string file = filename.Substring( ef.olen ).Replace( Path.DirectorySeparatorChar, '\\' ).TrimStart( '\\' );	//とりあえず整形
 
 				if ( file != a.targetPath ) {
 					bool b = true;

@@ -429,6 +429,7 @@ namespace SelriNo
 			this.textPassword.PasswordChar = '*';
 			this.textPassword.Size = new System.Drawing.Size(300, 19);
 			this.textPassword.TabIndex = 1;
+			this.textPassword.TextChanged += new System.EventHandler(this.textPassword_TextChanged);
 			// 
 			// radioBothLock
 			// 

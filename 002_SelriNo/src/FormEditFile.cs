@@ -698,18 +698,19 @@ namespace SelriNo
                 {
                     exd.destfolder += "\\";
                 }
-                // From here exd.filedata holds only this selection, not the full list loaded at
+                // Only a copy holds this selection; exd.filedata keeps the full list loaded at
                 // startup.
-                exd.filedata = filedata;
+                ExpandData sel = exd;
+                sel.filedata = filedata;
 
-                DealArchive.ExpandArchiveFromData(this,exd);
+                DealArchive.ExpandArchiveFromData(this,sel);
             }
         }
 
         private void buttonExpandAll_Click(object sender, System.EventArgs e)
         {
-            // Always creates folders, whatever the check box says, and extracts whatever
-            // exd.filedata holds.
+            // Always creates folders, whatever the check box says, and extracts the whole
+            // archive.
             exd.createfolder = true;
 
             exd.destfolder = textFolder.Text;

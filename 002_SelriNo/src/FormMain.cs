@@ -153,12 +153,10 @@ namespace SelriNo
 
             RegistryKey rk = Registry.ClassesRoot;
             // With false, a missing key causes no error, so removing twice is harmless.
-            // DeleteSubKey throws when the key has subkeys; the file-type keys have shell and
-            // DefaultIcon below them.
             rk.DeleteSubKey(lfext, false);
-            rk.DeleteSubKey(lffiletype, false);
+            rk.DeleteSubKeyTree(lffiletype, false);
             rk.DeleteSubKey(FormCreate.lfrcfgext, false);
-            rk.DeleteSubKey(lfcfgtype, false);
+            rk.DeleteSubKeyTree(lfcfgtype, false);
             rk.Close();
 
             SHChangeNotify(0x08000000, 0, IntPtr.Zero, IntPtr.Zero);

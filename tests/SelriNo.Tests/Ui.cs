@@ -1,0 +1,235 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using FileArchive;
+using SelriNo;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace SelriNo.Tests
+{
+    /// <summary>
+    /// Runs a job on a UI thread as the program does after Main's integrity check, and answers the
+    /// windows it opens (message boxes, file and folder dialogs, FormInput, FormOverWrite) in order.
+    /// </summary>
+    public class Ui
+    {
+        public readonly List<string> Messages = new List<string>();
+        public readonly List<string> Seen = new List<string>();
+        readonly List<Func<Form, bool>> answers = new List<Func<Form, bool>>();
+        readonly HashSet<Form> answered = new HashSet<Form>();
+
+        const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static;
+
+        public Ui Answer(Func<Form, bool> answer) { answers.Add(answer); return this; }
+
+        public Ui Message(DialogResult result)
+        {
+            return Answer(f => { if (!IsMessageBox(f)) return false; f.DialogResult = result; return true; });
+        }
+
+        public Ui Save(string path, int filterIndex = 1)
+        {
+            return Answer(f =>
+            {
+                if (f.GetType().Name != "DialogForm" || !All(f).OfType<Button>().Any(b => b.Text == "Save" || b.Text == "Open")) return false;
+                List<ComboBox> combos = All(f).OfType<ComboBox>().ToList();
+                combos[0].SelectedIndex = filterIndex - 1;
+                combos[1].Text = path;
+                All(f).OfType<Button>().First(b => b.Text == "Save" || b.Text == "Open").PerformClick();
+                return true;
+            });
+        }
+
+        public Ui Open(string path) { return Save(path); }
+
+        public Ui Folder(string path)
+        {
+            return Answer(f =>
+            {
+                if (f.Text != "Browse For Folder") return false;
+                object dialog = Field(f, "owner");
+                if (dialog != null) ((FolderBrowserDialog)dialog).SelectedPath = path;
+                All(f).OfType<Button>().First(b => b.Text == "OK").PerformClick();
+                return true;
+            });
+        }
+
+        public Ui Password(string password, bool ok = true)
+        {
+            return Answer(f =>
+            {
+                if (!(f is FormInput)) return false;
+                ((TextBox)f.Controls["textPassword1"]).Text = password;
+                ((Button)f.Controls[ok ? "buttonOK" : "buttonCancel"]).PerformClick();
+                return true;
+            });
+        }
+
+        public Ui OverWrite(string button)
+        {
+            return Answer(f =>
+            {
+                if (!(f is FormOverWrite)) return false;
+                ((Button)f.Controls[button]).PerformClick();
+                return true;
+            });
+        }
+
+        public static bool IsMessageBox(Form f) { return f.GetType().Name == "MessageBoxForm"; }
+
+        /// <summary>Runs body on its own UI thread with the answers above; fails after a minute.</summary>
+        public void Run(Action body)
+        {
+            Exception error = null;
+            Thread t = new Thread(() =>
+            {
+                System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
+                timer.Interval = 50;
+                timer.Tick += (s, e) => Tick();
+                timer.Start();
+                try { body(); }
+                catch (Exception ex) { error = ex; }
+                finally { timer.Stop(); }
+            });
+            t.SetApartmentState(ApartmentState.STA);
+            t.Start();
+            if (!t.Join(TimeSpan.FromSeconds(60)))
+            {
+                t.Abort();
+                throw new TimeoutException("No answer for: " + string.Join(", ", Seen));
+            }
+            if (error != null) throw new Exception("The job failed", error);
+        }
+
+        void Tick()
+        {
+            foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+            {
+                if (!f.Visible || answered.Contains(f)) continue;
+                if (!Seen.Contains(f.GetType().Name + ":" + f.Text)) Seen.Add(f.GetType().Name + ":" + f.Text);
+                if (IsMessageBox(f) && !Messages.Contains((string)Field(f, "msgbox_text"))) Messages.Add((string)Field(f, "msgbox_text"));
+                for (int i = 0; i < answers.Count; i++)
+                {
+                    if (answers[i](f)) { answers.RemoveAt(i); answered.Add(f); break; }
+                }
+            }
+        }
+
+        public static IEnumerable<Control> All(Control c)
+        {
+            foreach (Control k in c.Controls)
+            {
+                yield return k;
+                foreach (Control x in All(k)) yield return x;
+            }
+        }
+
+        public static object Field(object o, string name)
+        {
+            for (Type t = o.GetType(); t != null; t = t.BaseType)
+            {
+                FieldInfo fi = t.GetField(name, Any | BindingFlags.DeclaredOnly);
+                if (fi != null) return fi.GetValue(o);
+            }
+            return null;
+        }
+
+        public static T Control<T>(Form f, string name) where T : Control { return (T)Field(f, name); }
+
+        public static object Call(object o, string name, params object[] args)
+        {
+            Type t = o as Type ?? o.GetType();
+            return t.GetMethod(name, Any).Invoke(o is Type ? null : o, args);
+        }
+
+        public static object CallProgram(string name, params object[] args)
+        {
+            return Call(typeof(FormMain).Assembly.GetType("SelriNo.Program"), name, args);
+        }
+
+        public static void Click(Form f, string button) { Control<Button>(f, button).PerformClick(); }
+    }
+
+    /// <summary>
+    /// Each test starts as Main does behind the check: the language file is loaded, and it works
+    /// in a folder of its own.
+    /// </summary>
+    public abstract class JobTest : IDisposable
+    {
+        protected readonly string dir;
+
+        protected JobTest()
+        {
+            Localize.Create("SelriNo.lng");
+            dir = Path.Combine(Path.GetTempPath(), "selrino-test-" + Guid.NewGuid().ToString("N")) + "/";
+            Directory.CreateDirectory(dir);
+        }
+
+        public void Dispose()
+        {
+            foreach (FileSystemInfo fi in new DirectoryInfo(dir).GetFileSystemInfos("*", SearchOption.AllDirectories))
+                fi.Attributes = FileAttributes.Normal;
+            Directory.Delete(dir, true);
+        }
+
+        /// <summary>A folder with files in two levels of subfolders; returns it with a trailing backslash, as Program passes it.</summary>
+        protected string MakeTree(string name)
+        {
+            string root = dir + name + "/";
+            Directory.CreateDirectory(root + "sub/deep");
+            File.WriteAllText(root + "a.txt", "alpha");
+            File.WriteAllText(root + "sub/b.txt", "beta beta");
+            byte[] big = new byte[2 * 1024 * 1024 + 4321];
+            new Random(7).NextBytes(big);
+            File.WriteAllBytes(root + "sub/deep/big.bin", big);
+            File.SetLastWriteTime(root + "a.txt", new DateTime(2001, 2, 3, 4, 5, 6));
+            File.SetAttributes(root + "sub/b.txt", FileAttributes.ReadOnly);
+            return dir + name + "\\";
+        }
+
+        protected static void AssertSameTree(string expected, string actual)
+        {
+            expected = expected.TrimEnd('\\', '/');
+            actual = actual.TrimEnd('\\', '/');
+            string[] e = Directory.GetFileSystemEntries(expected, "*", SearchOption.AllDirectories).Select(p => p.Substring(expected.Length)).OrderBy(p => p).ToArray();
+            string[] a = Directory.GetFileSystemEntries(actual, "*", SearchOption.AllDirectories).Select(p => p.Substring(actual.Length)).OrderBy(p => p).ToArray();
+            Assert.Equal(e, a);
+            foreach (string rel in e.Where(p => File.Exists(expected + p)))
+            {
+                Assert.Equal(File.ReadAllBytes(expected + rel), File.ReadAllBytes(actual + rel));
+                // Linux keeps file times to the microsecond.
+                Assert.Equal(File.GetLastWriteTime(expected + rel).Ticks / 10, File.GetLastWriteTime(actual + rel).Ticks / 10);
+                Assert.Equal(File.GetAttributes(expected + rel), File.GetAttributes(actual + rel));
+            }
+        }
+
+        /// <summary>The settings that Program.ArchiveFileFromFolder fills in, for a folder.</summary>
+        protected static ArchiveSetting Setting(string folder)
+        {
+            ArchiveSetting a = new ArchiveSetting();
+            a.addFileDef = a.ignoreFileDef = a.afterCmd = a.beforeCmd = a.disPath = a.targetPath = a.password = "";
+            a.hwprofile1 = a.hwprofile2 = a.hwprofile3 = "";
+            a.folder = folder;
+            a.incFolder = a.incSubFolder = true;
+            return a;
+        }
+
+        /// <summary>Reads an archive and expands all of it, as Program.ExpandFileToDirectory does.</summary>
+        protected static bool Expand(string archive, string dest)
+        {
+            ExpandData ed = new ExpandData();
+            ed.filedata = new List<tagFileData>();
+            if (!DealArchive.GetArchiveState(null, archive, ref ed.ars, ref ed.filedata)) return false;
+            ed.createfolder = true;
+            ed.destfolder = dest;
+            ed.openpath = archive;
+            return DealArchive.ExpandArchiveFromData(null, ed);
+        }
+    }
+}
