@@ -513,6 +513,9 @@ namespace FileArchive {
 				mfs = new FileStream( ed.openpath, FileMode.Open, FileAccess.Read );
 				BinaryReader mbr = new BinaryReader( mfs );
 				foreach ( tagFileData tfd in ed.filedata ) {
+					if ( state == ThreadState.canceled ) {
+						return;
+					}
 				// Retry re-enters for the same entry after the stream position has been restored
 				// to where this entry started.
 				retry:
@@ -534,6 +537,9 @@ namespace FileArchive {
 						}
 					}
 					catch ( Exception e ) {
+						if ( state == ThreadState.canceled ) {
+							return;
+						}
 						object[] prms = { e.Message,SelriNo.Localize.LoadString( "ArchiveError" ),
 							MessageBoxButtons.AbortRetryIgnore,MessageBoxIcon.Error };
 						DialogResult dr = (DialogResult)Invoke( MessageBox, prms );

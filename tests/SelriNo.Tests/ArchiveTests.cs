@@ -39,5 +39,138 @@ namespace SelriNo.Tests
             if (disguise)
                 Assert.Equal(a.disHeader, File.ReadAllBytes(dir + "out.lfr").Take(64).ToArray());
         }
+
+        [Fact]
+        public void SettingFileKeepsEveryField()
+        {
+            ArchiveSetting a = Setting("");
+            a.setting = true;
+            a.targetPath = "/data/target\\";
+            a.incSubFolder = false;
+            a.addFileDef = "txt$";
+            a.ignoreFileDef = "tmp";
+            a.priIgnDef = a.compress = a.disguise = a.usechiper = true;
+            a.disPath = "dis.jpg";
+            a.pswdtype = PasswordType.BOTH;
+            a.hwprofile1 = "one.hwp";
+            a.hwprofile2 = "two.hwp";
+            a.hwprofile3 = "three.hwp";
+            a.beforeCmd = "before";
+            a.afterCmd = "after";
+            a.notifyCreate = a.manualFinish = true;
+            ArchiveSetting r = new ArchiveSetting();
+            new Ui().Run(() =>
+            {
+                Assert.True(DealArchive.CreateArchive(null, dir + "s.lfrcfg", a));
+                Assert.True(DealArchive.GetArchiveState(null, dir + "s.lfrcfg", ref r));
+            });
+            Assert.Equal(new object[] { true, a.targetPath, true, false, "txt$", "tmp", true, true, true, "dis.jpg", true, PasswordType.BOTH,
+                    "one.hwp", "two.hwp", "three.hwp", "before", "after", false, true, false, true },
+                new object[] { r.setting, r.targetPath, r.incFolder, r.incSubFolder, r.addFileDef, r.ignoreFileDef, r.priIgnDef, r.compress,
+                    r.disguise, r.disPath, r.usechiper, r.pswdtype, r.hwprofile1, r.hwprofile2, r.hwprofile3, r.beforeCmd, r.afterCmd,
+                    r.notifyAccess, r.notifyCreate, r.notifyDelete, r.manualFinish });
+        }
+
+        [Fact]
+        public void WrongPasswordOrNoArchiveIsRefused()
+        {
+            ArchiveSetting a = Setting(MakeTree("src"));
+            a.usechiper = true;
+            a.password = "right";
+            File.WriteAllBytes(dir + "noarchive.lfr", Enumerable.Repeat((byte)0x41, 300).ToArray());
+            Ui ui = new Ui().Password("wrong").Message(DialogResult.OK).Message(DialogResult.OK);
+            ui.Run(() =>
+            {
+                Assert.True(DealArchive.CreateArchive(null, dir + "x.lfr", a));
+                Assert.False(Expand(dir + "x.lfr", dir + "dst\\"));
+                Assert.False(Expand(dir + "noarchive.lfr", dir + "dst\\"));
+            });
+            Assert.Equal(Localize.LoadString("NotThisSoftFile"), ui.Messages[0]);
+            Assert.Equal(2, ui.Messages.Count);
+            Assert.False(Directory.Exists(dir + "dst"));
+        }
+
+        [Fact]
+        public void OverwriteAsksForEachFileUntilYesToAllOrCancel()
+        {
+            string src = MakeTree("src");
+            new Ui().Run(() =>
+            {
+                Assert.True(DealArchive.CreateArchive(null, dir + "x.lfr", Setting(src)));
+                Assert.True(Expand(dir + "x.lfr", dir + "dst\\"));
+            });
+            File.WriteAllText(dir + "dst/a.txt", "mine");
+            File.SetAttributes(dir + "dst/sub/b.txt", FileAttributes.Normal);
+            File.WriteAllText(dir + "dst/sub/b.txt", "mine");
+
+            Ui cancel = new Ui().OverWrite("buttonCancel").OverWrite("buttonCancel").OverWrite("buttonCancel");
+            cancel.Run(() => Assert.False(Expand(dir + "x.lfr", dir + "dst\\")));
+            Assert.Equal("mine", File.ReadAllText(dir + "dst/sub/b.txt"));
+
+            Ui ui = new Ui().OverWrite("buttonNo").OverWrite("buttonYesAll");
+            ui.Run(() => Assert.True(Expand(dir + "x.lfr", dir + "dst\\")));
+            Assert.Equal("mine", File.ReadAllText(dir + "dst/a.txt"));
+            Assert.Equal("beta beta", File.ReadAllText(dir + "dst/sub/b.txt"));
+            Assert.Equal(0, ui.Left);
+        }
+
+        [Fact]
+        public void FileErrorOffersRetryAndAbort()
+        {
+            string src = MakeTree("src");
+            Directory.CreateDirectory(dir + "dst/a.txt");
+            Ui ui = new Ui().Answer(f =>
+            {
+                if (!Ui.IsMessageBox(f)) return false;
+                Directory.Delete(dir + "dst/a.txt");
+                f.DialogResult = DialogResult.Retry;
+                return true;
+            });
+            ui.Run(() =>
+            {
+                Assert.True(DealArchive.CreateArchive(null, dir + "x.lfr", Setting(src)));
+                Assert.True(Expand(dir + "x.lfr", dir + "dst\\"));
+            });
+            Assert.Equal("alpha", File.ReadAllText(dir + "dst/a.txt"));
+
+            Directory.CreateDirectory(dir + "dst2/a.txt");
+            new Ui().Message(DialogResult.Abort).Run(() => Assert.False(Expand(dir + "x.lfr", dir + "dst2\\")));
+            Assert.False(File.Exists(dir + "dst2/sub/b.txt"));
+        }
+
+        [Fact]
+        public void CancelStopsTheCreate()
+        {
+            string src = MakeTree("src");
+            File.WriteAllBytes(src.TrimEnd('\\') + "/huge.bin", new byte[64 * 1024 * 1024]);
+            ArchiveSetting a = Setting(src);
+            a.compress = true;
+            Ui ui = new Ui().Answer(f =>
+            {
+                if (!(f is FormArchive)) return false;
+                Ui.Click(f, "buttonCancel");
+                return true;
+            });
+            ui.Run(() => Assert.False(DealArchive.CreateArchive(null, dir + "x.lfr", a)));
+        }
+
+        [Fact]
+        public void BadRegexIsWarnedAndIgnoredOrStops()
+        {
+            string src = MakeTree("src");
+            ArchiveSetting a = Setting(src);
+            a.ignoreFileDef = "(;big";
+            Ui ui = new Ui().Message(DialogResult.OK).Message(DialogResult.Cancel).Message(DialogResult.OK);
+            ui.Run(() =>
+            {
+                Assert.True(DealArchive.CreateArchive(null, dir + "x.lfr", a));
+                Assert.True(Expand(dir + "x.lfr", dir + "dst\\"));
+                Assert.False(DealArchive.CreateArchive(null, dir + "y.lfr", a));
+            });
+            Assert.StartsWith(string.Format(Localize.LoadString("IgnoreRegex"), "(").Substring(0, 10), ui.Messages[0].Split('\n').Last());
+            Assert.Equal(Localize.LoadString("NoArchiveFile"), ui.Messages[1]);
+            Assert.True(File.Exists(dir + "dst/sub/b.txt"));
+            Assert.False(File.Exists(dir + "dst/sub/deep/big.bin"));
+        }
     }
 }

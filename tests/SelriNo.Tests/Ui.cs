@@ -28,6 +28,9 @@ namespace SelriNo.Tests
 
         public Ui Answer(Func<Form, bool> answer) { answers.Add(answer); return this; }
 
+        /// <summary>How many answers were not used.</summary>
+        public int Left { get { return answers.Count; } }
+
         public Ui Message(DialogResult result)
         {
             return Answer(f => { if (!IsMessageBox(f)) return false; f.DialogResult = result; return true; });
@@ -48,13 +51,12 @@ namespace SelriNo.Tests
 
         public Ui Open(string path) { return Save(path); }
 
-        public Ui Folder(string path)
+        /// <summary>Accepts the folder that the code offers.</summary>
+        public Ui Folder()
         {
             return Answer(f =>
             {
                 if (f.Text != "Browse For Folder") return false;
-                object dialog = Field(f, "owner");
-                if (dialog != null) ((FolderBrowserDialog)dialog).SelectedPath = path;
                 All(f).OfType<Button>().First(b => b.Text == "OK").PerformClick();
                 return true;
             });
@@ -102,7 +104,7 @@ namespace SelriNo.Tests
             if (!t.Join(TimeSpan.FromSeconds(60)))
             {
                 t.Abort();
-                throw new TimeoutException("No answer for: " + string.Join(", ", Seen));
+                throw new TimeoutException("No answer for: " + string.Join(", ", Seen) + " / " + string.Join(" / ", Messages));
             }
             if (error != null) throw new Exception("The job failed", error);
         }
