@@ -23,6 +23,7 @@ namespace SelriNo.Tests
         public readonly List<string> Seen = new List<string>();
         readonly List<Func<Form, bool>> answers = new List<Func<Form, bool>>();
         readonly HashSet<Form> answered = new HashSet<Form>();
+        readonly HashSet<Form> recorded = new HashSet<Form>();
 
         const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static;
 
@@ -42,8 +43,8 @@ namespace SelriNo.Tests
             {
                 if (f.GetType().Name != "DialogForm" || !All(f).OfType<Button>().Any(b => b.Text == "Save" || b.Text == "Open")) return false;
                 List<ComboBox> combos = All(f).OfType<ComboBox>().ToList();
-                combos[0].SelectedIndex = filterIndex - 1;
-                combos[1].Text = path;
+                combos.First(c => c.DropDownStyle == ComboBoxStyle.DropDownList).SelectedIndex = filterIndex - 1;
+                combos.First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
                 All(f).OfType<Button>().First(b => b.Text == "Save" || b.Text == "Open").PerformClick();
                 return true;
             });
@@ -115,7 +116,7 @@ namespace SelriNo.Tests
             {
                 if (!f.Visible || answered.Contains(f)) continue;
                 if (!Seen.Contains(f.GetType().Name + ":" + f.Text)) Seen.Add(f.GetType().Name + ":" + f.Text);
-                if (IsMessageBox(f) && !Messages.Contains((string)Field(f, "msgbox_text"))) Messages.Add((string)Field(f, "msgbox_text"));
+                if (IsMessageBox(f) && recorded.Add(f)) Messages.Add((string)Field(f, "msgbox_text"));
                 for (int i = 0; i < answers.Count; i++)
                 {
                     if (answers[i](f)) { answers.RemoveAt(i); answered.Add(f); break; }
