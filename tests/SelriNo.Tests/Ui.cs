@@ -156,7 +156,8 @@ namespace SelriNo.Tests
             return Call(typeof(FormMain).Assembly.GetType("SelriNo.Program"), name, args);
         }
 
-        public static void Click(Form f, string button) { Control<Button>(f, button).PerformClick(); }
+        /// <summary>Clicks a button, also one on a tab page that is not in front.</summary>
+        public static void Click(Form f, string button) { Call(Control<Button>(f, button), "OnClick", EventArgs.Empty); }
     }
 
     /// <summary>
