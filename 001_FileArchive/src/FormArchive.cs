@@ -1196,6 +1196,9 @@ namespace FileArchive {
 							filedata.Add( tfd );
 						}
 						catch ( Exception e ) {
+							if ( state == ThreadState.canceled ) {
+								return;
+							}
 							object[] prmsErr = { e.Message,
 								SelriNo.Localize.LoadString( "ArchiveError" ),
 								MessageBoxButtons.AbortRetryIgnore,MessageBoxIcon.Error};

@@ -168,9 +168,34 @@ namespace SelriNo.Tests
                 Assert.False(DealArchive.CreateArchive(null, dir + "y.lfr", a));
             });
             Assert.StartsWith(string.Format(Localize.LoadString("IgnoreRegex"), "(").Substring(0, 10), ui.Messages[0].Split('\n').Last());
-            Assert.Equal(Localize.LoadString("NoArchiveFile"), ui.Messages[1]);
+            Assert.Equal(Localize.LoadString("NoArchiveFile"), ui.Messages[2]);
             Assert.True(File.Exists(dir + "dst/sub/b.txt"));
             Assert.False(File.Exists(dir + "dst/sub/deep/big.bin"));
+        }
+
+        [Fact]
+        public void ExpandBarMovesThroughALargeFile()
+        {
+            string src = dir + "src/";
+            Directory.CreateDirectory(src);
+            byte[] big = new byte[24 * 1024 * 1024];
+            new Random(3).NextBytes(big);
+            File.WriteAllBytes(src + "big.bin", big);
+            ArchiveSetting a = Setting(dir + "src\\");
+            a.compress = true;
+            List<int> bar = new List<int>();
+            Ui ui = new Ui().Answer(f =>
+            {
+                if (f is FormArchive && f.Text == Localize.LoadString("ExpandArchive"))
+                    bar.Add(Ui.Control<ProgressBar>(f, "progressBar_file").Value);
+                return false;
+            });
+            ui.Run(() =>
+            {
+                Assert.True(DealArchive.CreateArchive(null, dir + "x.lfr", a));
+                Assert.True(Expand(dir + "x.lfr", dir + "dst\\"));
+            });
+            Assert.Contains(bar, v => v > 0 && v < 1000);
         }
     }
 }

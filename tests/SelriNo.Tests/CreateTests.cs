@@ -25,7 +25,9 @@ namespace SelriNo.Tests
         {
             string src = MakeTree("src");
             byte[] look = Enumerable.Range(0, 100).Select(i => (byte)(255 - i)).ToArray();
-            File.WriteAllBytes(dir + "look.jpg", look);
+            // Not beside the archive: Mono's file dialog can hang making thumbnails of images in its folder.
+            Directory.CreateDirectory(dir + "art");
+            File.WriteAllBytes(dir + "art/look.jpg", look);
             string pw = null;
             Ui ui = new Ui().Message(DialogResult.OK).Save(dir + "out.jpg");
             ui.Run(() =>
@@ -37,7 +39,7 @@ namespace SelriNo.Tests
                 C<TextBox>(fc, "textIgDef").Text = "big";
                 C<CheckBox>(fc, "checkCompress").Checked = true;
                 C<CheckBox>(fc, "checkDisguise").Checked = true;
-                C<TextBox>(fc, "textDisFile").Text = DealArchive.GetUnderPath(dir + "look.jpg");
+                C<TextBox>(fc, "textDisFile").Text = DealArchive.GetUnderPath(dir + "art/look.jpg");
                 Ui.Click(fc, "buttonAuto");
                 pw = C<TextBox>(fc, "textPassword").Text;
                 Ui.Click(fc, "buttonOK");
@@ -171,7 +173,8 @@ namespace SelriNo.Tests
         public void MistakesAreReportedAndNothingIsCreated()
         {
             string src = MakeTree("src");
-            File.WriteAllBytes(dir + "short.jpg", new byte[10]);
+            Directory.CreateDirectory(dir + "art");
+            File.WriteAllBytes(dir + "art/short.jpg", new byte[10]);
             Ui ui = new Ui().Save(dir + "a.lfr").Message(DialogResult.OK).Save(dir + "b.jpg").Message(DialogResult.OK);
             ui.Run(() =>
             {
@@ -181,7 +184,7 @@ namespace SelriNo.Tests
                 Ui.Click(fc, "buttonOK");
 
                 C<CheckBox>(fc, "checkDisguise").Checked = true;
-                C<TextBox>(fc, "textDisFile").Text = dir + "short.jpg";
+                C<TextBox>(fc, "textDisFile").Text = dir + "art/short.jpg";
                 Ui.Click(fc, "buttonOK");
                 Assert.Equal(DialogResult.None, fc.DialogResult);
 

@@ -42,10 +42,13 @@ namespace SelriNo.Tests
             return Answer(f =>
             {
                 if (f.GetType().Name != "DialogForm" || !All(f).OfType<Button>().Any(b => b.Text == "Save" || b.Text == "Open")) return false;
+                // Mono's dialog opens the last folder it used, which an earlier test may have removed.
+                object view = Field(Field(f, "owner"), "mwfFileView");
+                view.GetType().GetMethod("ChangeDirectory", new[] { typeof(object), typeof(string) }).Invoke(view, new object[] { null, Path.GetDirectoryName(path) });
                 List<ComboBox> combos = All(f).OfType<ComboBox>().ToList();
                 combos.First(c => c.DropDownStyle == ComboBoxStyle.DropDownList).SelectedIndex = filterIndex - 1;
                 combos.First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
-                All(f).OfType<Button>().First(b => b.Text == "Save" || b.Text == "Open").PerformClick();
+                Later(f, All(f).OfType<Button>().First(b => b.Text == "Save" || b.Text == "Open"));
                 return true;
             });
         }
@@ -58,7 +61,7 @@ namespace SelriNo.Tests
             return Answer(f =>
             {
                 if (f.Text != "Browse For Folder") return false;
-                All(f).OfType<Button>().First(b => b.Text == "OK").PerformClick();
+                Later(f, All(f).OfType<Button>().First(b => b.Text == "OK"));
                 return true;
             });
         }
@@ -69,7 +72,7 @@ namespace SelriNo.Tests
             {
                 if (!(f is FormInput)) return false;
                 ((TextBox)f.Controls["textPassword1"]).Text = password;
-                ((Button)f.Controls[ok ? "buttonOK" : "buttonCancel"]).PerformClick();
+                Later(f, (Button)f.Controls[ok ? "buttonOK" : "buttonCancel"]);
                 return true;
             });
         }
@@ -79,34 +82,65 @@ namespace SelriNo.Tests
             return Answer(f =>
             {
                 if (!(f is FormOverWrite)) return false;
-                ((Button)f.Controls[button]).PerformClick();
+                Later(f, (Button)f.Controls[button]);
                 return true;
             });
         }
 
         public static bool IsMessageBox(Form f) { return f.GetType().Name == "MessageBoxForm"; }
 
-        /// <summary>Runs body on its own UI thread with the answers above; fails after a minute.</summary>
-        public void Run(Action body)
+        static Control ui;
+        static Ui active;
+
+        /// <summary>One UI thread for all tests, as the program has one; its timer answers the windows.</summary>
+        static void StartUiThread()
         {
-            Exception error = null;
+            ManualResetEvent ready = new ManualResetEvent(false);
             Thread t = new Thread(() =>
             {
+                ui = new Control();
+                ui.CreateControl();
                 System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
                 timer.Interval = 50;
-                timer.Tick += (s, e) => Tick();
+                timer.Tick += (s, e) =>
+                {
+                    Ui u = active;
+                    if (u == null) return;
+                    try { u.Tick(); }
+                    catch (Exception ex) { u.Messages.Add(ex.ToString()); }
+                };
                 timer.Start();
-                try { body(); }
-                catch (Exception ex) { error = ex; }
-                finally { timer.Stop(); }
+                ready.Set();
+                Application.Run();
             });
+            t.IsBackground = true;
             t.SetApartmentState(ApartmentState.STA);
             t.Start();
-            if (!t.Join(TimeSpan.FromSeconds(60)))
+            ready.WaitOne();
+        }
+
+        /// <summary>Runs body on the UI thread with the answers above; fails after a minute.</summary>
+        public void Run(Action body)
+        {
+            if (ui == null) StartUiThread();
+            Exception error = null;
+            ManualResetEvent done = new ManualResetEvent(false);
+            answered.UnionWith((IEnumerable<Form>)ui.Invoke(new Func<Form[]>(() => Application.OpenForms.Cast<Form>().ToArray())));
+            active = this;
+            ui.BeginInvoke(new Action(() =>
             {
-                t.Abort();
-                throw new TimeoutException("No answer for: " + string.Join(", ", Seen) + " / " + string.Join(" / ", Messages));
-            }
+                try { body(); }
+                catch (Exception ex) { error = ex; }
+                finally
+                {
+                    // The program's windows that the job left open; Mono keeps its own dialogs' parts for reuse.
+                    foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Assembly == typeof(FormMain).Assembly).ToList()) f.Dispose();
+                    done.Set();
+                }
+            }));
+            bool finished = done.WaitOne(TimeSpan.FromSeconds(60));
+            active = null;
+            if (!finished) throw new TimeoutException("No answer for: " + string.Join(", ", Seen) + " / " + string.Join(" / ", Messages));
             if (error != null) throw new Exception("The job failed", error);
         }
 
@@ -114,7 +148,7 @@ namespace SelriNo.Tests
         {
             foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
             {
-                if (!f.Visible || answered.Contains(f)) continue;
+                if (!f.Visible || !f.IsHandleCreated || answered.Contains(f)) continue;
                 if (!Seen.Contains(f.GetType().Name + ":" + f.Text)) Seen.Add(f.GetType().Name + ":" + f.Text);
                 if (IsMessageBox(f) && recorded.Add(f)) Messages.Add((string)Field(f, "msgbox_text"));
                 for (int i = 0; i < answers.Count; i++)
@@ -157,7 +191,12 @@ namespace SelriNo.Tests
         }
 
         /// <summary>Clicks a button, also one on a tab page that is not in front.</summary>
-        public static void Click(Form f, string button) { Call(Control<Button>(f, button), "OnClick", EventArgs.Empty); }
+        public static void Click(Form f, string button) { Press(Control<Button>(f, button)); }
+
+        static void Press(Button b) { Call(b, "OnClick", EventArgs.Empty); }
+
+        /// <summary>Clicks after this tick, so that a window the click opens is answered by the next ones.</summary>
+        static void Later(Form f, Button b) { f.BeginInvoke(new Action(() => Press(b))); }
     }
 
     /// <summary>
@@ -173,6 +212,7 @@ namespace SelriNo.Tests
             Localize.Create("SelriNo.lng");
             dir = Path.Combine(Path.GetTempPath(), "selrino-test-" + Guid.NewGuid().ToString("N")) + "/";
             Directory.CreateDirectory(dir);
+            Environment.CurrentDirectory = dir;
         }
 
         public void Dispose()
