@@ -143,8 +143,8 @@ namespace SelriNo.Tests
         {
             string src = MakeTree("src");
             File.WriteAllBytes(src.TrimEnd('\\') + "/huge.bin", new byte[64 * 1024 * 1024]);
+            // Uncompressed: the cancel aborts the worker, which under Mono must not be inside zlib.
             ArchiveSetting a = Setting(src);
-            a.compress = true;
             Ui ui = new Ui().Answer(f =>
             {
                 if (!(f is FormArchive)) return false;

@@ -18,8 +18,6 @@ namespace SelriNo.Tests
             return fc;
         }
 
-        static T C<T>(Form f, string name) where T : Control { return Ui.Control<T>(f, name); }
-
         [Fact]
         public void CreateSavesAFileTargetWithItsFolderFilteredCompressedDisguisedAndLocked()
         {

@@ -222,6 +222,8 @@ namespace SelriNo.Tests
             Directory.Delete(dir, true);
         }
 
+        protected static T C<T>(Form f, string name) where T : Control { return Ui.Control<T>(f, name); }
+
         /// <summary>A folder with files in two levels of subfolders; returns it with a trailing backslash, as Program passes it.</summary>
         protected string MakeTree(string name)
         {

@@ -11,8 +11,6 @@ namespace SelriNo.Tests
     /// <summary>FormEditFile, FormHardware and the help topics.</summary>
     public class ViewTests : JobTest
     {
-        static T C<T>(Form f, string name) where T : Control { return Ui.Control<T>(f, name); }
-
         static string[] Names(ListView lv) { return lv.Items.Cast<ListViewItem>().Select(i => i.Text).ToArray(); }
 
         static void Select(ListView lv, string name)
