@@ -77,7 +77,8 @@ namespace SelriNo.Tests
             ArchiveSetting a = Setting(MakeTree("src"));
             a.usechiper = true;
             a.password = "right";
-            File.WriteAllBytes(dir + "noarchive.lfr", Enumerable.Repeat((byte)0x41, 300).ToArray());
+            // Text whose last four bytes, read as the trailer length, lead to a password type above 2.
+            File.WriteAllBytes(dir + "noarchive.lfr", Enumerable.Repeat((byte)0x41, 96).Concat(BitConverter.GetBytes(10)).ToArray());
             Ui ui = new Ui().Password("wrong").Message(DialogResult.OK).Message(DialogResult.OK);
             ui.Run(() =>
             {
@@ -85,8 +86,7 @@ namespace SelriNo.Tests
                 Assert.False(Expand(dir + "x.lfr", dir + "dst\\"));
                 Assert.False(Expand(dir + "noarchive.lfr", dir + "dst\\"));
             });
-            Assert.Equal(Localize.LoadString("NotThisSoftFile"), ui.Messages[0]);
-            Assert.Equal(2, ui.Messages.Count);
+            Assert.Equal(new[] { Localize.LoadString("NotThisSoftFile"), Localize.LoadString("NotThisSoftFile") }, ui.Messages);
             Assert.False(Directory.Exists(dir + "dst"));
         }
 
