@@ -107,21 +107,27 @@ namespace FileArchive {
 			state = ThreadState.canceled;
 		}
 		/// <summary>
-		/// Polled every 100 ms on the UI thread. The worker only sets state, and this closes the
-		/// form; a cancel aborts the worker thread.
+		/// Polled every 100 ms on the UI thread. The worker only sets state, and this stops the timer
+		/// and closes the form; a cancel aborts the worker thread.
 		/// </summary>
 		private void TimerEvent( object sender, EventArgs e ) {
 			if ( state == ThreadState.finished ) {
+				timer.Stop();
 				this.DialogResult = DialogResult.OK;
 				this.Close();
 			}
 			else if ( state == ThreadState.canceled ) {
+				timer.Stop();
 				thread.Abort();
 				this.DialogResult = DialogResult.Cancel;
 				this.Close();
 			}
 		}
 
+		/// <summary>
+		/// Raised by Shown: under Mono, Load comes before the form records its thread, so the worker's
+		/// Invoke would run on the worker itself.
+		/// </summary>
 		private void FormArchive_Load( object sender,EventArgs e ) {
 			if ( exdata.openpath != "" ) {
 				Text = SelriNo.Localize.LoadString( "ExpandArchive" );
@@ -772,7 +778,7 @@ namespace FileArchive {
 			this.Name = "FormArchive";
 			this.ShowInTaskbar = false;
 			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
-			this.Load += new System.EventHandler(this.FormArchive_Load);
+			this.Shown += new System.EventHandler(this.FormArchive_Load);
 			this.ResumeLayout(false);
 
 		}
@@ -802,7 +808,7 @@ namespace FileArchive {
 				}
 				catch ( ArgumentException e ) {
 					string s = string.Format( SelriNo.Localize.LoadString( "IgnoreRegex" ), defs[i] );
-					if ( MessageBox.Show( e.Message + "\r\n" + s, SelriNo.Localize.LoadString( "AnalyzeError" ),
+					if ( (DialogResult)Invoke( new DG_MessageBox( ShowMessageBox ), e.Message + "\r\n" + s, SelriNo.Localize.LoadString( "AnalyzeError" ),
 						MessageBoxButtons.OKCancel, MessageBoxIcon.Warning ) == DialogResult.Cancel ) {
 						return null;
 					}

@@ -147,7 +147,8 @@ namespace SelriNo.Tests
             ArchiveSetting a = Setting(src);
             Ui ui = new Ui().Answer(f =>
             {
-                if (!(f is FormArchive)) return false;
+                // Clicked once the worker runs: it starts by setting busy over whatever was there.
+                if (!(f is FormArchive) || Ui.Field(f, "state").ToString() != "busy") return false;
                 Ui.Click(f, "buttonCancel");
                 return true;
             });

@@ -24,6 +24,8 @@ namespace SelriNo.Tests
         readonly List<Func<Form, bool>> answers = new List<Func<Form, bool>>();
         readonly HashSet<Form> answered = new HashSet<Form>();
         readonly HashSet<Form> recorded = new HashSet<Form>();
+        readonly Dictionary<Form, int> waiting = new Dictionary<Form, int>();
+        readonly List<string> unanswered = new List<string>();
 
         const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static;
 
@@ -119,17 +121,23 @@ namespace SelriNo.Tests
             ready.WaitOne();
         }
 
-        /// <summary>Runs body on the UI thread with the answers above; fails after a minute.</summary>
+        /// <summary>
+        /// Runs body on the UI thread with the answers above; fails after a minute, or at once when a
+        /// dialog comes that no answer takes.
+        /// </summary>
         public void Run(Action body)
         {
             if (ui == null) StartUiThread();
             Exception error = null;
             ManualResetEvent done = new ManualResetEvent(false);
-            answered.UnionWith((IEnumerable<Form>)ui.Invoke(new Func<Form[]>(() => Application.OpenForms.Cast<Form>().ToArray())));
-            active = this;
             ui.BeginInvoke(new Action(() =>
             {
-                try { body(); }
+                try
+                {
+                    answered.UnionWith(Application.OpenForms.Cast<Form>());
+                    active = this;
+                    body();
+                }
                 catch (Exception ex) { error = ex; }
                 finally
                 {
@@ -141,6 +149,7 @@ namespace SelriNo.Tests
             bool finished = done.WaitOne(TimeSpan.FromSeconds(60));
             active = null;
             if (!finished) throw new TimeoutException("No answer for: " + string.Join(", ", Seen) + " / " + string.Join(" / ", Messages));
+            if (unanswered.Count > 0) throw new Exception("No answer for: " + string.Join(", ", unanswered) + " / " + string.Join(" / ", Messages), error);
             if (error != null) throw new Exception("The job failed", error);
         }
 
@@ -155,6 +164,16 @@ namespace SelriNo.Tests
                 {
                     if (answers[i](f)) { answers.RemoveAt(i); answered.Add(f); break; }
                 }
+                // A dialog that no answer takes would hold the job, and the tests after it: it is closed
+                // after a second, and the test fails.
+                if (answered.Contains(f) || !f.Modal || f is FormArchive) continue;
+                int ticks;
+                waiting.TryGetValue(f, out ticks);
+                waiting[f] = ++ticks;
+                if (ticks < 20) continue;
+                unanswered.Add(f.GetType().Name + ":" + f.Text);
+                answered.Add(f);
+                f.DialogResult = DialogResult.Cancel;
             }
         }
 
