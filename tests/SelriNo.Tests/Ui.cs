@@ -93,41 +93,51 @@ namespace SelriNo.Tests
 
         static Control ui;
         static Ui active;
+        static Thread uiThread;
+        static Exception uiError;
+        static readonly ManualResetEvent uiReady = new ManualResetEvent(false), uiEnded = new ManualResetEvent(false);
 
         /// <summary>One UI thread for all tests, as the program has one; its timer answers the windows.</summary>
         static void StartUiThread()
         {
-            ManualResetEvent ready = new ManualResetEvent(false);
-            Thread t = new Thread(() =>
+            uiThread = new Thread(() =>
             {
-                ui = new Control();
-                ui.CreateControl();
-                System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
-                timer.Interval = 50;
-                timer.Tick += (s, e) =>
+                try
                 {
-                    Ui u = active;
-                    if (u == null) return;
-                    try { u.Tick(); }
-                    catch (Exception ex) { u.Messages.Add(ex.ToString()); }
-                };
-                timer.Start();
-                ready.Set();
-                Application.Run();
+                    ui = new Control();
+                    ui.CreateControl();
+                    System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
+                    timer.Interval = 50;
+                    timer.Tick += (s, e) =>
+                    {
+                        Ui u = active;
+                        if (u == null) return;
+                        try { u.Tick(); }
+                        catch (Exception ex) { u.Messages.Add(ex.ToString()); }
+                    };
+                    timer.Start();
+                    uiReady.Set();
+                    Application.Run();
+                }
+                // The test host ends a thread's unhandled exception silently: the tests are told of it.
+                catch (Exception ex) { uiError = ex; }
+                finally { uiEnded.Set(); }
             });
-            t.IsBackground = true;
-            t.SetApartmentState(ApartmentState.STA);
-            t.Start();
-            ready.WaitOne();
+            uiThread.IsBackground = true;
+            uiThread.SetApartmentState(ApartmentState.STA);
+            uiThread.Start();
         }
 
         /// <summary>
         /// Runs body on the UI thread with the answers above; fails after a minute, or at once when a
-        /// dialog comes that no answer takes.
+        /// dialog comes that no answer takes or when the UI thread has ended, with what ended it.
         /// </summary>
         public void Run(Action body)
         {
-            if (ui == null) StartUiThread();
+            bool first = uiThread == null;
+            if (first) StartUiThread();
+            if (WaitHandle.WaitAny(new WaitHandle[] { uiEnded, uiReady }, first ? 60000 : 0) != 1)
+                throw new Exception("The tests' UI thread " + (uiEnded.WaitOne(0) ? "has ended" : "did not start in a minute"), uiError);
             Exception error = null;
             ManualResetEvent done = new ManualResetEvent(false);
             ui.BeginInvoke(new Action(() =>
@@ -146,9 +156,10 @@ namespace SelriNo.Tests
                     done.Set();
                 }
             }));
-            bool finished = done.WaitOne(TimeSpan.FromSeconds(60));
+            int finished = WaitHandle.WaitAny(new WaitHandle[] { done, uiEnded }, TimeSpan.FromSeconds(60));
             active = null;
-            if (!finished) throw new TimeoutException("No answer for: " + string.Join(", ", Seen) + " / " + string.Join(" / ", Messages));
+            if (finished == 1) throw new Exception("The tests' UI thread has ended", uiError);
+            if (finished != 0) throw new TimeoutException("No answer for: " + string.Join(", ", Seen) + " / " + string.Join(" / ", Messages));
             if (unanswered.Count > 0) throw new Exception("No answer for: " + string.Join(", ", unanswered) + " / " + string.Join(" / ", Messages), error);
             if (error != null) throw new Exception("The job failed", error);
         }
