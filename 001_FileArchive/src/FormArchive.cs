@@ -344,8 +344,8 @@ namespace FileArchive {
 		}
 		/// <summary>
 		/// Reads the entry count in plain form, then the entries through the cipher if one is used.
-		/// Returns false if any file entry has position 0. A read error clears the list but still
-		/// returns the flag as it stood.
+		/// Returns false if any file entry has position 0. A read error clears the list and is
+		/// passed on.
 		/// </summary>
 		bool LoadFileDataList( FileStream mainFS, BinaryReader mainBR, ICryptoTransform ict ) {
 			filedata = new List<tagFileData>();
@@ -401,6 +401,7 @@ namespace FileArchive {
 			}
 			catch ( Exception ) {
 				filedata.Clear();
+				throw;
 			}
 			return bFound;
 		}
@@ -432,57 +433,61 @@ namespace FileArchive {
 
 			mfs.Seek( tfd.position, SeekOrigin.Begin );
 			FileStream fs = new FileStream( fname, FileMode.Create, FileAccess.Write );
-			while ( true ) {
-				MemoryStream ms = new MemoryStream();	//一時保存先
+			try {
+				while ( true ) {
+					MemoryStream ms = new MemoryStream();	//一時保存先
 
-				int c = mbr.ReadInt32();
-				if ( c == 0 ) {
-					break;
-				}
-				if ( c < 0 || c > MegaByte * 2 ) {
-					throw new Exception( SelriNo.Localize.LoadString( "WrongFileData" ) );
-				}
-				// Each chunk is decoded on its own because WriteFile compresses and encrypts each
-				// 1 MB read separately. On create the order is compress then encrypt, so here it
-				// is decrypt then inflate.
-				mfs.Read( buf, 0, c );
-				if ( !a.compress && !a.usechiper ) {
-					fs.Write( buf, 0, c );
-				}
-				else {
-					ms.Write( buf, 0, c );
-					ms.Position = 0;
-					if ( a.compress && !a.usechiper ) {
-						DeflateStream ds = new DeflateStream( ms, CompressionMode.Decompress );
-						// A single Read is assumed to return the whole inflated chunk, which
-						// WriteFile limits to 1 MB of source.
-						c = ds.Read( buf, 0, MegaByte * 2 );
+					int c = mbr.ReadInt32();
+					if ( c == 0 ) {
+						break;
 					}
-					else if ( !a.compress && a.usechiper ) {
-						CryptoStream cs = new CryptoStream( ms, ict, CryptoStreamMode.Read );
-						c = cs.Read( buf, 0, MegaByte * 2 );
+					if ( c < 0 || c > MegaByte * 2 ) {
+						throw new Exception( SelriNo.Localize.LoadString( "WrongFileData" ) );
 					}
-					else if ( a.compress && a.usechiper ) {
-						CryptoStream cs = new CryptoStream( ms, ict, CryptoStreamMode.Read );
-						c = cs.Read( buf, 0, MegaByte * 2 );
-						ms.SetLength( 0 );
+					// Each chunk is decoded on its own because WriteFile compresses and encrypts each
+					// 1 MB read separately. On create the order is compress then encrypt, so here it
+					// is decrypt then inflate.
+					mfs.Read( buf, 0, c );
+					if ( !a.compress && !a.usechiper ) {
+						fs.Write( buf, 0, c );
+					}
+					else {
 						ms.Write( buf, 0, c );
 						ms.Position = 0;
+						if ( a.compress && !a.usechiper ) {
+							DeflateStream ds = new DeflateStream( ms, CompressionMode.Decompress );
+							// A single Read is assumed to return the whole inflated chunk, which
+							// WriteFile limits to 1 MB of source.
+							c = ds.Read( buf, 0, MegaByte * 2 );
+						}
+						else if ( !a.compress && a.usechiper ) {
+							CryptoStream cs = new CryptoStream( ms, ict, CryptoStreamMode.Read );
+							c = cs.Read( buf, 0, MegaByte * 2 );
+						}
+						else if ( a.compress && a.usechiper ) {
+							CryptoStream cs = new CryptoStream( ms, ict, CryptoStreamMode.Read );
+							c = cs.Read( buf, 0, MegaByte * 2 );
+							ms.SetLength( 0 );
+							ms.Write( buf, 0, c );
+							ms.Position = 0;
 
-						DeflateStream ds = new DeflateStream( ms, CompressionMode.Decompress );
-						c = ds.Read( buf, 0, MegaByte * 2 );
+							DeflateStream ds = new DeflateStream( ms, CompressionMode.Decompress );
+							c = ds.Read( buf, 0, MegaByte * 2 );
+						}
+						ms.Close();
+						fs.Write( buf, 0, c );
+
+						DG_SetPosition sp = SetFPos;
+						// Scales to the 0–1000 range set by SetFileRange, by how far the entry's stored
+						// data has been read.
+						object[] prms = { (int)( 1000 * ( mfs.Position - tfd.position ) / tfd.sizeAfter ) };
+						Invoke( sp, prms );
 					}
-					ms.Close();
-					fs.Write( buf, 0, c );
-
-					DG_SetPosition sp = SetFPos;
-					// Scales to the 0–1000 range set by SetFileRange, by how far the entry's stored
-					// data has been read.
-					object[] prms = { (int)( 1000 * ( mfs.Position - tfd.position ) / tfd.sizeAfter ) };
-					Invoke( sp, prms );
 				}
 			}
-			fs.Close();
+			finally {
+				fs.Close();
+			}
 		}
 		void MultiFileExpandThread( object obj ) {
 			ExpandData ed = (ExpandData)obj;
@@ -581,7 +586,7 @@ namespace FileArchive {
 			}
 			// Attributes and dates are applied only after every file is written, so the writes
 			// themselves do not change them. This runs even after an outer error; an Abort returns
-			// before it.
+			// before it. Entries that were not written are passed over.
 			SetFileAttributes( ed.filedata );
 
 		}
@@ -608,7 +613,7 @@ namespace FileArchive {
 
 				if ( tfd.filename.StartsWith( ">" ) ) {
 					path = GetExpandPath( tfd.filename.Substring( 1 ) );
-					if ( path == null ) {
+					if ( path == null || !Directory.Exists( path ) ) {
 						continue;
 					}
 					if ( !path.EndsWith( "\\" ) ) {
@@ -616,14 +621,14 @@ namespace FileArchive {
 					}
 					File.SetAttributes( path, (FileAttributes)tfd.attribute );
 					Directory.SetCreationTime( path, DateTime.FromBinary( tfd.dateCreate ) );
-					// Folder write and access times are set from dateCreate; dateAccess is never
-					// recorded for folders.
-					Directory.SetLastWriteTime( path, DateTime.FromBinary( tfd.dateCreate ) );
+					// The folder access time is set from dateCreate; older archives hold no
+					// dateAccess for folders.
+					Directory.SetLastWriteTime( path, DateTime.FromBinary( tfd.dateWrite ) );
 					Directory.SetLastAccessTime( path, DateTime.FromBinary( tfd.dateCreate ) );
 				}
 				else {
 					path = GetExpandPath( tfd.filename );
-					if ( path == null ) {
+					if ( path == null || !File.Exists( path ) ) {
 						continue;
 					}
 					File.SetAttributes( path, (FileAttributes)tfd.attribute );
@@ -645,7 +650,7 @@ namespace FileArchive {
 			state = ThreadState.busy;
 			FileStream fs = null;
 			try {
-				fs = new FileStream( path, FileMode.Open );
+				fs = new FileStream( path, FileMode.Open, FileAccess.Read );
 				BinaryReader br = new BinaryReader( fs );
 				int fileEndSize;
 
@@ -996,58 +1001,62 @@ namespace FileArchive {
 			BinaryReader rdr = new BinaryReader( fs );
 			long oldLength = mainFS.Position;
 
-			while ( true ) {
-				// Reads at most 1 MB so the compressed or encrypted output stays within the 2 MB
-				// limit ReadFile accepts.
-				int c = rdr.Read( buf, 0, MegaByte );
+			try {
+				while ( true ) {
+					// Reads at most 1 MB so the compressed or encrypted output stays within the 2 MB
+					// limit ReadFile accepts.
+					int c = rdr.Read( buf, 0, MegaByte );
 
-				if ( c == 0 ) {
-					mainBW.Write( 0 );
-					break;
-				}
-				MemoryStream ms = new MemoryStream();		//バッファ
+					if ( c == 0 ) {
+						mainBW.Write( 0 );
+						break;
+					}
+					MemoryStream ms = new MemoryStream();		//バッファ
 
-				if ( a.compress && !a.usechiper ) {		//圧縮のみ
-					DeflateStream ds = new DeflateStream( ms, CompressionMode.Compress, true );
-					ds.Write( buf, 0, c );
-					ds.Close();
-				}
-				else if ( !a.compress && a.usechiper ) {
-					CryptoStream cs = new CryptoStream( ms, ict, CryptoStreamMode.Write );
-					cs.Write( buf, 0, c );
-					cs.FlushFinalBlock();
-				}
-				else if ( a.compress && a.usechiper ) {
-					DeflateStream ds = new DeflateStream( ms, CompressionMode.Compress, true );
-					ds.Write( buf, 0, c );
-					ds.Close();
-					// The deflated bytes are copied back into buf and ms is cleared so the same
-					// MemoryStream can take the cipher output.
-					c = (int)ms.Length;
-					ms.Position = 0;
-					ms.Read( buf, 0, c );
-					ms.SetLength( 0 );
+					if ( a.compress && !a.usechiper ) {		//圧縮のみ
+						DeflateStream ds = new DeflateStream( ms, CompressionMode.Compress, true );
+						ds.Write( buf, 0, c );
+						ds.Close();
+					}
+					else if ( !a.compress && a.usechiper ) {
+						CryptoStream cs = new CryptoStream( ms, ict, CryptoStreamMode.Write );
+						cs.Write( buf, 0, c );
+						cs.FlushFinalBlock();
+					}
+					else if ( a.compress && a.usechiper ) {
+						DeflateStream ds = new DeflateStream( ms, CompressionMode.Compress, true );
+						ds.Write( buf, 0, c );
+						ds.Close();
+						// The deflated bytes are copied back into buf and ms is cleared so the same
+						// MemoryStream can take the cipher output.
+						c = (int)ms.Length;
+						ms.Position = 0;
+						ms.Read( buf, 0, c );
+						ms.SetLength( 0 );
 
-					CryptoStream cs = new CryptoStream( ms, ict, CryptoStreamMode.Write );
-					cs.Write( buf, 0, c );
-					cs.FlushFinalBlock();
-				}
-				else {
-					ms.Write( buf, 0, c );
-				}
+						CryptoStream cs = new CryptoStream( ms, ict, CryptoStreamMode.Write );
+						cs.Write( buf, 0, c );
+						cs.FlushFinalBlock();
+					}
+					else {
+						ms.Write( buf, 0, c );
+					}
 
-				//長さを書く
-				mainBW.Write( (int)ms.Length );
-				//データ書く
-				ms.WriteTo( mainFS );
-				ms.Close();
+					//長さを書く
+					mainBW.Write( (int)ms.Length );
+					//データ書く
+					ms.WriteTo( mainFS );
+					ms.Close();
 
-				// プログレスバーの表示も替える
-				DG_SetPosition sp = SetFP;
-				object[] prms = { (int)( 1000 * fs.Position / fs.Length ) };
-				Invoke( sp, prms );
+					// プログレスバーの表示も替える
+					DG_SetPosition sp = SetFP;
+					object[] prms = { (int)( 1000 * fs.Position / fs.Length ) };
+					Invoke( sp, prms );
+				}
 			}
-			fs.Close();
+			finally {
+				fs.Close();
+			}
 
 			// sizeAfter includes the 4-byte length prefixes and the closing 0 record.
 			tfd.sizeAfter = mainFS.Position - oldLength;
@@ -1100,8 +1109,9 @@ namespace FileArchive {
 					if ( a.targetPath.Length > 0 ) {
 						archiveFiles.Add( a.targetPath );
 					}
-					if ( a.incFolder ) {
-						GetArchiveFiles( SetLabel, archiveFiles );
+					if ( a.incFolder && !GetArchiveFiles( SetLabel, archiveFiles ) ) {
+						state = ThreadState.canceled;
+						return;
 					}
 					if ( archiveFiles.Count == 0 ) {
 						object[] prms = { SelriNo.Localize.LoadString( "NoArchiveFile" ),
@@ -1181,7 +1191,7 @@ namespace FileArchive {
 						tfd.attribute = (ushort)di.Attributes;
 						tfd.dateCreate = di.CreationTime.ToBinary();
 						tfd.dateWrite = di.LastWriteTime.ToBinary();
-						tfd.dateCreate = di.CreationTime.ToBinary();
+						tfd.dateAccess = di.LastAccessTime.ToBinary();
 						tfd.sizeBefore = 0;
 						tfd.sizeAfter = 0;
 						tfd.position = 0;

@@ -547,8 +547,8 @@ namespace SelriNo
 				}
 				acs.folder = ed.destfolder;
 				// On a rebuild the new archive is built from the expanded copy, so the folder is
-				// swapped for the temp folder while the target text is kept.
-				acs.targetPath = textTargetPath.Text;
+				// swapped for the temp folder and only the target's name is kept.
+				acs.targetPath = Path.GetFileName(textTargetPath.Text);
 				if (backup)
 				{
 					//リネーム ファイル名例:XXXXXXXXXX(1-1000).lfr
@@ -558,8 +558,8 @@ namespace SelriNo
 					string file = Path.GetFileNameWithoutExtension(loadpath);
 					string ext = Path.GetExtension(loadpath);
 					// Tries name1, name2 and so on up to name1000, moving on only when an
-					// IOException shows the name is taken. Any other error sets cnt past the limit
-					// to stop the loop.
+					// IOException comes and the name is taken. Any other error is shown and sets cnt
+					// past the limit to stop the loop.
 					do
 					{
 						try
@@ -567,7 +567,7 @@ namespace SelriNo
 							File.Move(loadpath, folder + file + cnt.ToString() + ext);
 							success = true;
 						}
-						catch (IOException)
+						catch (IOException) when (File.Exists(folder + file + cnt.ToString() + ext))
 						{
 							++cnt;
 						}

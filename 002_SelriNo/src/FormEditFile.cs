@@ -681,8 +681,8 @@ namespace SelriNo
 
 				        // With folder creation off, only the last path part is kept, e.g.
 				        // "a\b\c.txt" becomes "c.txt". A selected folder is then passed as a
-				        // single entry.
-				        fd.filename = strs[strs.Length - 1];
+				        // single entry and keeps its mark, e.g. ">a\b" becomes ">b".
+				        fd.filename = (strs.Length > 1 && openpath.StartsWith(">") ? ">" : "") + strs[strs.Length - 1];
                     }
 
                     filedata.Add(fd);

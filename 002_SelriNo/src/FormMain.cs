@@ -60,6 +60,7 @@ namespace SelriNo
         {
             FormCreate fc = new FormCreate();
             fc.ShowDialog();
+            fc.Dispose();
         }
 
         private void buttonEditArc_Click(object sender, EventArgs e)
@@ -72,7 +73,9 @@ namespace SelriNo
                 FormCreate atc = new FormCreate();
                 atc.loadPath = openfile.FileName;
                 atc.ShowDialog();
+                atc.Dispose();
             }
+            openfile.Dispose();
         }
 
         private void buttonDevArc_Click(object sender, EventArgs e)
@@ -81,9 +84,11 @@ namespace SelriNo
             openfile.Title = Localize.LoadString("SelectDevFile");
             openfile.Filter = Localize.LoadString("AllFileFilter");
             openfile.CheckFileExists = true;
-            if (openfile.ShowDialog() == DialogResult.Cancel) { return; }
+            if (openfile.ShowDialog() == DialogResult.Cancel) { openfile.Dispose(); return; }
             FormEditFile fed = new FormEditFile(openfile.FileName);
+            openfile.Dispose();
             fed.ShowDialog();
+            fed.Dispose();
         }
 
         private static readonly string lffiletype = "SelriNo";
@@ -104,16 +109,15 @@ namespace SelriNo
             //SelriNo ファイルタイプ
             rk = Registry.ClassesRoot.CreateSubKey(filetype);
             rk.SetValue("", desc);
-            rk = rk.CreateSubKey("shell");
+            rk.Close();
+            rk = Registry.ClassesRoot.CreateSubKey(filetype + "\\shell");
             rk.SetValue("", "Open");
+            rk.Close();
 
             //コマンド
             string cmd = "\"" + Application.ExecutablePath + "\" \"%1\"";
-            rk = rk.CreateSubKey("open\\command");
+            rk = Registry.ClassesRoot.CreateSubKey(filetype + "\\shell\\open\\command");
             rk.SetValue("", cmd);
-
-            // Only the deepest key is closed; the file-type and shell keys opened above are left
-            // to the finalizer.
             rk.Close();
 
             //アイコン
@@ -177,6 +181,7 @@ namespace SelriNo
         {
             FormHardware fh = new FormHardware();
             fh.ShowDialog();
+            fh.Dispose();
         }
     }
 }

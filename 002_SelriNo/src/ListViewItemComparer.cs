@@ -49,10 +49,10 @@ namespace SelriNo
 				    returnVal = String.Compare(foox.filename, fooy.filename);
 				    break;
 		        case 1:
-				    returnVal = (int)(foox.sizeBefore - fooy.sizeBefore);
+				    returnVal = foox.sizeBefore.CompareTo(fooy.sizeBefore);
 				    break;
 		        case 2:
-				    returnVal = (int)(foox.sizeAfter - fooy.sizeAfter);
+				    returnVal = foox.sizeAfter.CompareTo(fooy.sizeAfter);
 				    break;
 		        case 3:
 				    returnVal = foox.attribute - fooy.attribute;

@@ -208,9 +208,9 @@ namespace SelriNo
             string path;
             if ((Control.ModifierKeys & Keys.Control) != 0)
             {
-                // The path is built from the folder with its trailing backslash. For example,
-                // "C:\data\" gives "C:\data\.lfr".
-                path = folder + ".lfr";
+                // The archive goes beside the folder and is named after it. For example,
+                // "C:\data\" gives "C:\data.lfr".
+                path = folder.TrimEnd('\\') + ".lfr";
                 if (!ArrowOverWrite(path)) { return; }
             }
             else

@@ -119,7 +119,7 @@ namespace SelriNo
             dialog.FileName = hd.name + ".hwp";
             // Each character in the set becomes "_". For example, a name "USB:1,2" gives
             // "USB_1_2.hwp".
-            dialog.FileName = Regex.Replace(dialog.FileName, "[\\/:,;*?\"<>|]", "_");  // ファイル名として使用できない文字を_（アンダーバー）に置換する
+            dialog.FileName = Regex.Replace(dialog.FileName, "[\\\\/:,;*?\"<>|]", "_");  // ファイル名として使用できない文字を_（アンダーバー）に置換する
             dialog.InitialDirectory = Environment.CurrentDirectory;
             // The two localized parts are joined with nothing between them, so together they must
             // form whole description|pattern pairs.
@@ -129,10 +129,12 @@ namespace SelriNo
 
             if (dialog.ShowDialog() == System.Windows.Forms.DialogResult.Cancel)
             {
+                dialog.Dispose();
                 return;
             }
 
             bool bContinue = DealArchive.SaveHardProfile(dialog.FileName, hd.devID);
+            dialog.Dispose();
             // The caller sees OK only when the profile was written. A failed save closes the
             // dialog with Cancel.
             if (bContinue)

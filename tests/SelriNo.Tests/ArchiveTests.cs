@@ -136,6 +136,18 @@ namespace SelriNo.Tests
             Directory.CreateDirectory(dir + "dst2/a.txt");
             new Ui().Message(DialogResult.Abort).Run(() => Assert.False(Expand(dir + "x.lfr", dir + "dst2\\")));
             Assert.False(File.Exists(dir + "dst2/sub/b.txt"));
+
+            // A file in the way of folder deep, and so of big.bin in it: Ignore goes on, and the others get their dates.
+            Directory.CreateDirectory(dir + "dst3/sub");
+            File.WriteAllText(dir + "dst3/sub/deep", "");
+            new Ui().Message(DialogResult.Ignore).Message(DialogResult.Ignore).Run(() => Assert.True(Expand(dir + "x.lfr", dir + "dst3\\")));
+            Assert.Equal(File.GetLastWriteTime(src + "a.txt"), File.GetLastWriteTime(dir + "dst3/a.txt"));
+
+            // A damaged entry (a.txt, the first, at 0): Retry meets the same fault again.
+            using (FileStream fs = File.OpenWrite(dir + "x.lfr")) fs.Write(BitConverter.GetBytes(-1), 0, 4);
+            Ui damaged = new Ui().Message(DialogResult.Retry).OverWrite("buttonYes").Message(DialogResult.Abort);
+            damaged.Run(() => Assert.False(Expand(dir + "x.lfr", dir + "dst4\\")));
+            Assert.Equal(new[] { Localize.LoadString("WrongFileData"), Localize.LoadString("WrongFileData") }, damaged.Messages);
         }
 
         [Fact]
@@ -161,15 +173,17 @@ namespace SelriNo.Tests
             string src = MakeTree("src");
             ArchiveSetting a = Setting(src);
             a.ignoreFileDef = "(;big";
-            Ui ui = new Ui().Message(DialogResult.OK).Message(DialogResult.Cancel).Message(DialogResult.OK);
+            Ui ui = new Ui().Message(DialogResult.OK).Message(DialogResult.Cancel);
             ui.Run(() =>
             {
                 Assert.True(DealArchive.CreateArchive(null, dir + "x.lfr", a));
                 Assert.True(Expand(dir + "x.lfr", dir + "dst\\"));
+                a.targetPath = "a.txt";
                 Assert.False(DealArchive.CreateArchive(null, dir + "y.lfr", a));
             });
             Assert.StartsWith(string.Format(Localize.LoadString("IgnoreRegex"), "(").Substring(0, 10), ui.Messages[0].Split('\n').Last());
-            Assert.Equal(Localize.LoadString("NoArchiveFile"), ui.Messages[2]);
+            Assert.Equal(2, ui.Messages.Count);
+            Assert.False(File.Exists(dir + "y.lfr"));
             Assert.True(File.Exists(dir + "dst/sub/b.txt"));
             Assert.False(File.Exists(dir + "dst/sub/deep/big.bin"));
         }

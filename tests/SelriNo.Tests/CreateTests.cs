@@ -115,6 +115,17 @@ namespace SelriNo.Tests
             });
             Assert.False(r.compress);
             AssertSameTree(src, dir + "dst");
+
+            // The target box naming the original folder, as its browse button gives it: the copy is rebuilt all the same.
+            new Ui().Password("pw5").Message(DialogResult.No).Run(() =>
+            {
+                FormCreate fc = Open(dir + "x.lfr");
+                C<TextBox>(fc, "textTargetPath").Text = src + "a.txt";
+                Ui.Click(fc, "buttonOK");
+                Assert.Equal(DialogResult.OK, fc.DialogResult);
+            });
+            new Ui().Password("pw5").Run(() => Assert.True(Expand(dir + "x.lfr", dir + "dst2\\")));
+            AssertSameTree(src, dir + "dst2");
         }
 
         [Fact]

@@ -1,5 +1,6 @@
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using FileArchive;
 using Xunit;
@@ -17,6 +18,20 @@ namespace SelriNo.Tests
             ui.Run(() => Ui.CallProgram("ArchiveFileFromFolder", src));
             new Ui().Run(() => Assert.True(Expand(dir + "packed.lfr", dir + "dst\\")));
             AssertSameTree(src, dir + "dst");
+
+            // With Ctrl held there is no dialog: the archive goes beside the folder, named after it.
+            HoldCtrl(true);
+            try { new Ui().Run(() => Ui.CallProgram("ArchiveFileFromFolder", src)); }
+            finally { HoldCtrl(false); }
+            new Ui().Run(() => Assert.True(Expand(dir + "src.lfr", dir + "dst2\\")));
+            AssertSameTree(src, dir + "dst2");
+        }
+
+        /// <summary>Mono's X11 keyboard keeps the held keys in a table; 17 is VK_CONTROL.</summary>
+        static void HoldCtrl(bool down)
+        {
+            object keyboard = typeof(Control).Assembly.GetType("System.Windows.Forms.XplatUIX11").GetField("Keyboard", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            ((byte[])Ui.Field(keyboard, "key_state_table"))[17] = (byte)(down ? 0x80 : 0);
         }
 
         [Fact]

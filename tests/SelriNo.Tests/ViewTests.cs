@@ -13,9 +13,9 @@ namespace SelriNo.Tests
     {
         static string[] Names(ListView lv) { return lv.Items.Cast<ListViewItem>().Select(i => i.Text).ToArray(); }
 
-        static void Select(ListView lv, string name)
+        static void Select(ListView lv, params string[] names)
         {
-            foreach (ListViewItem i in lv.Items) i.Selected = i.Text == name;
+            foreach (ListViewItem i in lv.Items) i.Selected = names.Contains(i.Text);
         }
 
         [Fact]
@@ -44,7 +44,7 @@ namespace SelriNo.Tests
 
                 C<CheckBox>(fe, "checkFolder").Checked = false;
                 C<TextBox>(fe, "textFolder").Text = dir + "one";
-                Select(lv, "b.txt");
+                Select(lv, "b.txt", ">deep");
                 Ui.Click(fe, "buttonExpand");
                 C<CheckBox>(fe, "checkFolder").Checked = true;
                 C<TextBox>(fe, "textFolder").Text = dir + "two";
@@ -57,7 +57,8 @@ namespace SelriNo.Tests
                 Ui.Click(fe, "buttonExpandAll");
                 fe.Close();
             });
-            Assert.Equal(new[] { "b.txt" }, Directory.GetFileSystemEntries(dir + "one").Select(Path.GetFileName));
+            Assert.Equal(new[] { "b.txt", "deep" }, Directory.GetFileSystemEntries(dir + "one").Select(Path.GetFileName).OrderBy(n => n));
+            Assert.True(Directory.Exists(dir + "one/deep"));
             Assert.Equal("beta beta", File.ReadAllText(dir + "two/sub/b.txt"));
             Assert.False(File.Exists(dir + "two/a.txt"));
             AssertSameTree(src, dir + "all");
