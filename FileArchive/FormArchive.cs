@@ -128,7 +128,7 @@ namespace FileArchive {
 		/// Raised by Shown: under Mono, Load comes before the form records its thread, so the worker's
 		/// Invoke would run on the worker itself.
 		/// </summary>
-		private void FormArchive_Load( object sender,EventArgs e ) {
+		private void FormArchive_Shown( object sender,EventArgs e ) {
 			if ( exdata.openpath != "" ) {
 				Text = SelriNo.Localize.LoadString( "ExpandArchive" );
 				thread = new Thread( new ParameterizedThreadStart( MultiFileExpandThread ) );
@@ -238,23 +238,23 @@ namespace FileArchive {
 		/// <param name="depth">何個のハードウェアキーを使うか</param>
 		List<string> GetKeyList( int depth ) {
 			List<string> rc = new List<string>();
-			int hw_count = Hardware.hawdware.Count;
+			int hw_count = Hardware.hardware.Count;
 
 			for ( int i = 0 ; i < hw_count ; i++ ) {
-				string id1 = Hardware.hawdware[i].devID;
+				string id1 = Hardware.hardware[i].devID;
 
 				if ( depth == 1 ) {
 					rc.Add( id1 );
 					continue;
 				}
 				for ( int j = i + 1 ; j < hw_count ; j++ ) {
-					string id2 = id1 + Hardware.hawdware[j].devID;
+					string id2 = id1 + Hardware.hardware[j].devID;
 					if ( depth == 2 ) {
 						rc.Add( id2 );
 						continue;
 					}
 					for ( int k = j + 1 ; k < hw_count ; k++ ) {
-						string id = id2 + Hardware.hawdware[k].devID;
+						string id = id2 + Hardware.hardware[k].devID;
 						rc.Add( id );
 					}
 				}
@@ -783,7 +783,7 @@ namespace FileArchive {
 			this.Name = "FormArchive";
 			this.ShowInTaskbar = false;
 			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
-			this.Shown += new System.EventHandler(this.FormArchive_Load);
+			this.Shown += new System.EventHandler(this.FormArchive_Shown);
 			this.ResumeLayout(false);
 
 		}

@@ -17,7 +17,7 @@ namespace FileArchive {
 		/// <summary>
 		/// devID 順（Array.Sort と同じ順）。鍵はこの順でつなげるので並びを変えないこと
 		/// </summary>
-		public static List<HardwareData> hawdware {
+		public static List<HardwareData> hardware {
 			get {
 				if ( list == null ) {
 					List<HardwareData> drives = new List<HardwareData>();

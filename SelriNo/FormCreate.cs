@@ -426,11 +426,11 @@ namespace SelriNo
 				acs.disHeader = null;
 				if (!acs.setting && acs.disguise)
 				{
-					string profpath = DealArchive.GetFullPath(acs.disPath);
+					string dispath = DealArchive.GetFullPath(acs.disPath);
 					FileStream fs = null;
 					try
 					{
-						fs = new FileStream(profpath, FileMode.Open, FileAccess.Read);
+						fs = new FileStream(dispath, FileMode.Open, FileAccess.Read);
 						// Exactly 64 bytes of the disguise file are taken as the header; a shorter
 						// file is reported and stops the save.
 						acs.disHeader = new byte[64];

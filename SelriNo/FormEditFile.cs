@@ -236,10 +236,10 @@ namespace SelriNo
         {
             // すでに取得しているイメージならば、そのインデックスを返す
             // 
-		    object oo = imagepos[ext];
-            if (oo != null)
+		    object index = imagepos[ext];
+            if (index != null)
             {
-    		    return (int)oo;
+    		    return (int)index;
             }
 
             //拡張子に関連づけられたプログラムのパスを調べる
@@ -418,23 +418,23 @@ namespace SelriNo
             // filename and folder
             // 
             nownode = node;
-		    string foo = "";
+		    string path = "";
             // The status line shows the folder's path with a trailing backslash and a space, then
             // the archive-wide file count. At the root it shows only the count.
             if (nownode.Tag != null)
             {
-                foo = ((tagFileData)nownode.Tag).filename;
-                if (foo.StartsWith(">"))
+                path = ((tagFileData)nownode.Tag).filename;
+                if (path.StartsWith(">"))
                 {
-                    foo = foo.Substring(1);
+                    path = path.Substring(1);
                 }
-                if (foo.EndsWith("\\") == false)
+                if (path.EndsWith("\\") == false)
                 {
-                    foo += "\\";
+                    path += "\\";
                 }
-                foo += " ";
+                path += " ";
             }
-            labelState.Text = foo + string.Format(Localize.LoadString("FileCount"),fcount);
+            labelState.Text = path + string.Format(Localize.LoadString("FileCount"),fcount);
 
 		    string ext;
             ListViewItem lvi;
@@ -458,26 +458,26 @@ namespace SelriNo
 
 		    bool  bFolder;
 
-            foreach(TreeNode foopath in node.Nodes)
+            foreach(TreeNode child in node.Nodes)
             {
-			    object oo = foopath.Tag;
+			    object tag = child.Tag;
 			    // Path-step nodes without an entry of their own are not listed.
-			    if (oo == null)
+			    if (tag == null)
 			    {
 				    continue;
 			    }
 
-			    tagFileData el = (tagFileData)oo;
+			    tagFileData el = (tagFileData)tag;
 			    bFolder = el.filename.StartsWith(">");
 
 			    lvi = new ListViewItem();
-			    lvi.Text = foopath.Text;
-			    lvi.Tag = foopath;
+			    lvi.Text = child.Text;
+			    lvi.Tag = child;
 			    
                 if (bFolder == false)
                 {
 				    //拡張子を調べる
-				    ext = System.IO.Path.GetExtension(foopath.Text);
+				    ext = System.IO.Path.GetExtension(child.Text);
 				    // This test is case-sensitive, so ".EXE" goes through the registry lookup.
 				    if (ext == ".exe")
 				    {
@@ -573,18 +573,18 @@ namespace SelriNo
 		{
 		    // The ".." row goes up a level, a row whose text starts with ">" opens that folder,
 		    // and any other row is extracted as if Expand were pressed.
-		    ListViewItem foo = listFiles.SelectedItems[0];
-            if (foo.Text == "..")
+		    ListViewItem item = listFiles.SelectedItems[0];
+            if (item.Text == "..")
 		    {
 			    ShowList(nownode.Parent);
 			    return;
 		    }
-		    if (foo.Text.StartsWith(">"))
+		    if (item.Text.StartsWith(">"))
 		    {
-			    object oo = foo.Tag;
-			    if (oo != null)
+			    object tag = item.Tag;
+			    if (tag != null)
 			    {
-				    ShowList((TreeNode)foo.Tag);
+				    ShowList((TreeNode)item.Tag);
 				    return;
 			    }
 		    }
@@ -617,14 +617,14 @@ namespace SelriNo
 
             fdata.Add((tagFileData)node.Tag);
         
-		    foreach(TreeNode foo in node.Nodes)
+		    foreach(TreeNode child in node.Nodes)
 		    {
-			    if (foo.Tag != null)
+			    if (child.Tag != null)
 			    {
-				    tagFileData el = (tagFileData)foo.Tag;
+				    tagFileData el = (tagFileData)child.Tag;
 				    if (el.filename.StartsWith(">"))
 				    {
-                        GetAllFiles(foo, fdata);
+                        GetAllFiles(child, fdata);
 				    }
 				    else
 				    {

@@ -97,7 +97,7 @@ namespace SelriNo
 
         private void FormHardware_Load(object sender, EventArgs e)
         {
-            List<HardwareData> d = Hardware.hawdware;
+            List<HardwareData> d = Hardware.hardware;
 
             foreach (HardwareData hd in d)
             {
@@ -112,8 +112,8 @@ namespace SelriNo
         private void buttonSave_Click(object sender, EventArgs e)
         {
             // Items were added in list order and the combo is not sorted, so the selected index is
-            // also the index into Hardware.hawdware.
-            HardwareData hd = Hardware.hawdware[comboHard.SelectedIndex];
+            // also the index into Hardware.hardware.
+            HardwareData hd = Hardware.hardware[comboHard.SelectedIndex];
 
             SaveFileDialog dialog = new SaveFileDialog();
             dialog.FileName = hd.name + ".hwp";

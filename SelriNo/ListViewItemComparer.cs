@@ -38,33 +38,33 @@ namespace SelriNo
 			    return 1;
 		   }
 
-		    FileArchive.tagFileData  foox = (FileArchive.tagFileData)((TreeNode)((ListViewItem)x).Tag).Tag;
-		    FileArchive.tagFileData  fooy = (FileArchive.tagFileData)((TreeNode)((ListViewItem)y).Tag).Tag;
+		    FileArchive.tagFileData  fileX = (FileArchive.tagFileData)((TreeNode)((ListViewItem)x).Tag).Tag;
+		    FileArchive.tagFileData  fileY = (FileArchive.tagFileData)((TreeNode)((ListViewItem)y).Tag).Tag;
 
             // Column numbers follow listFiles, from 0 for the name to 6 for the access date.
             // Column 3 compares the raw attribute value, not the "O-O-O" text.
             switch(_column)
 		    {
 		        case 0:
-				    returnVal = String.Compare(foox.filename, fooy.filename);
+				    returnVal = String.Compare(fileX.filename, fileY.filename);
 				    break;
 		        case 1:
-				    returnVal = foox.sizeBefore.CompareTo(fooy.sizeBefore);
+				    returnVal = fileX.sizeBefore.CompareTo(fileY.sizeBefore);
 				    break;
 		        case 2:
-				    returnVal = foox.sizeAfter.CompareTo(fooy.sizeAfter);
+				    returnVal = fileX.sizeAfter.CompareTo(fileY.sizeAfter);
 				    break;
 		        case 3:
-				    returnVal = foox.attribute - fooy.attribute;
+				    returnVal = fileX.attribute - fileY.attribute;
 				    break;
 		        case 4:
-				    returnVal = DateTime.Compare(DateTime.FromBinary(foox.dateCreate),DateTime.FromBinary(fooy.dateCreate));
+				    returnVal = DateTime.Compare(DateTime.FromBinary(fileX.dateCreate),DateTime.FromBinary(fileY.dateCreate));
 				    break;
 		        case 5:
-                    returnVal = DateTime.Compare(DateTime.FromBinary(foox.dateWrite),DateTime.FromBinary(fooy.dateWrite));
+                    returnVal = DateTime.Compare(DateTime.FromBinary(fileX.dateWrite),DateTime.FromBinary(fileY.dateWrite));
 				    break;
 		        case 6:
-                    returnVal = DateTime.Compare(DateTime.FromBinary(foox.dateAccess),DateTime.FromBinary(fooy.dateAccess));
+                    returnVal = DateTime.Compare(DateTime.FromBinary(fileX.dateAccess),DateTime.FromBinary(fileY.dateAccess));
 				    break;
             }
 

@@ -158,7 +158,7 @@ namespace SelriNo
             if ((Control.ModifierKeys & Keys.Control) != 0)
             {
                 path2 = Path.GetDirectoryName(originpath) + "\\" + Path.GetFileNameWithoutExtension(arc.targetPath) + ext;
-                if (!ArrowOverWrite(path2)) { return ""; }
+                if (!AllowOverWrite(path2)) { return ""; }
             }
             else
             {
@@ -211,7 +211,7 @@ namespace SelriNo
                 // The archive goes beside the folder and is named after it. For example,
                 // "C:\data\" gives "C:\data.lfr".
                 path = folder.TrimEnd('\\') + ".lfr";
-                if (!ArrowOverWrite(path)) { return; }
+                if (!AllowOverWrite(path)) { return; }
             }
             else
             {
@@ -229,7 +229,7 @@ namespace SelriNo
         /// <summary>
         /// Returns true when the file does not exist or the user agrees to overwrite it.
         /// </summary>
-        private static bool ArrowOverWrite(string path)
+        private static bool AllowOverWrite(string path)
         {
             if (File.Exists(path))
             {

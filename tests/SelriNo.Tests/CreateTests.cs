@@ -131,9 +131,9 @@ namespace SelriNo.Tests
         [Fact]
         public void HardwareLocksOpenOnlyWithTheirProfilesAndPassword()
         {
-            Assert.True(Hardware.hawdware.Count >= 3);
+            Assert.True(Hardware.hardware.Count >= 3);
             for (int i = 0; i < 3; i++)
-                Assert.True(DealArchive.SaveHardProfile(dir + "d" + i + ".hwp", Hardware.hawdware[i].devID));
+                Assert.True(DealArchive.SaveHardProfile(dir + "d" + i + ".hwp", Hardware.hardware[i].devID));
             string src = MakeTree("src");
             var locks = new[]
             {

@@ -88,12 +88,12 @@ namespace SelriNo.Tests
                 FormHardware fh = new FormHardware();
                 fh.Show();
                 ComboBox cb = C<ComboBox>(fh, "comboHard");
-                Assert.Equal(Hardware.hawdware.Select(h => h.name), cb.Items.Cast<string>());
+                Assert.Equal(Hardware.hardware.Select(h => h.name), cb.Items.Cast<string>());
                 cb.SelectedIndex = 1;
                 Ui.Click(fh, "buttonSave");
                 Assert.Equal(DialogResult.OK, fh.DialogResult);
             });
-            Assert.Equal(Hardware.hawdware[1].devID, DealArchive.LoadHardProfile(dir + "drive.hwp"));
+            Assert.Equal(Hardware.hardware[1].devID, DealArchive.LoadHardProfile(dir + "drive.hwp"));
         }
 
         [Fact]
