@@ -254,8 +254,7 @@ namespace FileArchive {
 						continue;
 					}
 					for ( int k = j + 1 ; k < hw_count ; k++ ) {
-						string id = id2 + Hardware.hardware[k].devID;
-						rc.Add( id );
+						rc.Add( id2 + Hardware.hardware[k].devID );
 					}
 				}
 			}
@@ -271,8 +270,8 @@ namespace FileArchive {
 
 			BinaryReader br = new BinaryReader( fs );
 			ushort i_len = br.ReadUInt16();
-			MemoryStream ms = new MemoryStream((int)i_len);
-			ms.Write(br.ReadBytes((int)i_len), 0, (int)i_len);
+			MemoryStream ms = new MemoryStream(i_len);
+			ms.Write(br.ReadBytes(i_len), 0, i_len);
 			ms.Position = 0;
 			br = new BinaryReader( ms );
 
@@ -304,9 +303,8 @@ namespace FileArchive {
 				}
 				if ( !bSuccess ) {
 					//ハードウェアキーとの組み合わせを試す
-					DG_SetLabelString sl = SetLabel;
 					object[] prms = { SelriNo.Localize.LoadString( "CheckingPassword" ) };
-					Invoke( sl, prms );
+					Invoke( SetLabel, prms );
 
 					// Tries every unordered combination of 1, 2 and then 3 hardware device IDs
 					// appended to the typed password after a colon. The first one that decrypts
@@ -340,7 +338,7 @@ namespace FileArchive {
 					}
 				}
 			}
-			return (long)i_len;
+			return i_len;
 		}
 		/// <summary>
 		/// Reads the entry count in plain form, then the entries through the cipher if one is used.
@@ -358,12 +356,10 @@ namespace FileArchive {
 				DG_SetLabelString SetLabel = new DG_SetLabelString( this.SetLabelString );
 
 				{
-					DG_SetRange sr = SetAllRange;
 					object[] prms = { (int)nFiles };
-					Invoke( sr, prms );
-					DG_SetLabelString sl = SetLabel;
+					Invoke( SetAllRange, prms );
 					object[] prms2 = { SelriNo.Localize.LoadString( "DA_LoadFileData" ) };
-					Invoke( sl, prms2 );
+					Invoke( SetLabel, prms2 );
 				}
 
 				CryptoStream cs = null;
@@ -395,8 +391,7 @@ namespace FileArchive {
 					}
 					filedata.Add( tfd );
 
-					DG_IncPosition ip = IncAllPosition;
-					Invoke( ip );
+					Invoke( IncAllPosition );
 				}
 			}
 			catch ( Exception ) {
@@ -477,11 +472,10 @@ namespace FileArchive {
 						ms.Close();
 						fs.Write( buf, 0, c );
 
-						DG_SetPosition sp = SetFPos;
 						// Scales to the 0–1000 range set by SetFileRange, by how far the entry's stored
 						// data has been read.
 						object[] prms = { (int)( 1000 * ( mfs.Position - tfd.position ) / tfd.sizeAfter ) };
-						Invoke( sp, prms );
+						Invoke( SetFPos, prms );
 					}
 				}
 			}
@@ -508,12 +502,10 @@ namespace FileArchive {
 			exfolder = ed.destfolder;
 
 			{
-				DG_SetRange sr = SetAllRange;
 				object[] prm = { ed.filedata.Count };
-				Invoke( sr, prm );
-				DG_SetRange fr = SetFileRange;
-				object[] prm2 = { (int)1000 };
-				Invoke( fr, prm2 );
+				Invoke( SetAllRange, prm );
+				object[] prm2 = { 1000 };
+				Invoke( SetFileRange, prm2 );
 			}
 
 			bAllYes = false;
@@ -540,9 +532,8 @@ namespace FileArchive {
 						}
 						else {
 							oldp = mfs.Position;
-							DG_SetLabelString sl = SetLabel;
 							object[] prms = { String.Format( strState, tfd.filename ) };
-							Invoke( sl, prms );
+							Invoke( SetLabel, prms );
 							ReadFile( tfd, mfs, mbr, t, SetFPos );
 							Invoke( IncAllPos );
 						}
@@ -642,9 +633,8 @@ namespace FileArchive {
 			DG_SetLabelString SetLabel = new DG_SetLabelString( this.SetLabelString );
 
 			{
-				DG_SetLabelString sl = SetLabel;
 				object[] prms = { SelriNo.Localize.LoadString( "DA_Prepare" ) };
-				Invoke( sl, prms );
+				Invoke( SetLabel, prms );
 			}
 
 			state = ThreadState.busy;
@@ -843,9 +833,8 @@ namespace FileArchive {
 		/// </summary>
 		/// <param name="dir">ファイル名の取得元フォルダ</param>
 		private void EnumFiles( tagEF ef, string dir, List<string> result ) {
-			DG_SetLabelString sl = ef.sl;
 			object[] prms = { SelriNo.Localize.LoadString( "SearchingFolder" ) + dir };
-			Invoke( sl, prms );
+			Invoke( ef.sl, prms );
 
 			// Paths are cut to be relative to a.folder (olen characters) before matching; the root
 			// itself becomes "" and gets no folder entry.
@@ -1049,9 +1038,8 @@ namespace FileArchive {
 					ms.Close();
 
 					// プログレスバーの表示も替える
-					DG_SetPosition sp = SetFP;
 					object[] prms = { (int)( 1000 * fs.Position / fs.Length ) };
-					Invoke( sp, prms );
+					Invoke( SetFP, prms );
 				}
 			}
 			finally {
@@ -1138,15 +1126,12 @@ namespace FileArchive {
 
 			// 準備表示
 			{
-				DG_SetLabelString sl = SetLabel;
 				object[] prms = { SelriNo.Localize.LoadString( "DA_Prepare" ) };
-				Invoke( sl, prms );
-				DG_SetRange setRange = SetAllRange;
+				Invoke( SetLabel, prms );
 				object[] prms2 = { archiveFiles.Count };
-				Invoke( setRange, prms2 );
-				DG_SetRange sr = SetFileRange;
-				object[] prms3 = { (int)1000 };
-				Invoke( sr, prms3 );
+				Invoke( SetAllRange, prms2 );
+				object[] prms3 = { 1000 };
+				Invoke( SetFileRange, prms3 );
 			}
 
 			//ファイル書き出し準備
@@ -1166,9 +1151,8 @@ namespace FileArchive {
 					ict = null;
 				}
 				{
-					DG_SetLabelString sl = SetLabel;
 					object[] prms = { SelriNo.Localize.LoadString( "DA_SaveSetting" ) };
-					Invoke( sl, prms );
+					Invoke( SetLabel, prms );
 
 					// The 64-byte disguise header, when present, goes first; stored file positions
 					// are absolute, so they already include it.
@@ -1198,9 +1182,8 @@ namespace FileArchive {
 						filedata.Add( tfd );
 					}
 					else {
-						DG_SetLabelString sl = SetLabel;
 						object[] prms = { String.Format( fileoutft, fname ) };
-						Invoke( sl, prms );
+						Invoke( SetLabel, prms );
 
 						// On an error the stream is rewound to here so Retry or Ignore overwrites
 						// the partial data; Ignore leaves the file out of the list.

@@ -68,9 +68,7 @@ namespace SelriNo
 				return;
 			}
 			ArchiveSetting tempArs = new ArchiveSetting();
-			bool result;
-			result = DealArchive.GetArchiveState(this,ofd.FileName,ref tempArs);
-			if (result)
+			if (DealArchive.GetArchiveState(this,ofd.FileName,ref tempArs))
 			{
 				LoadSettingFromData(tempArs);
 			}
@@ -587,8 +585,7 @@ namespace SelriNo
 					}
 				}
 			}
-			bool ret = DealArchive.CreateArchive(this, lfrpath, acs);
-			if (ret)
+			if (DealArchive.CreateArchive(this, lfrpath, acs))
 			{
 				if (loadpath.Length > 0)
 				{
@@ -643,7 +640,7 @@ namespace SelriNo
 			if (e.Data.GetDataPresent(DataFormats.FileDrop))
 			{
 				string[] data = (string[])e.Data.GetData(DataFormats.FileDrop);
-				string absPath = (string)data[0];
+				string absPath = data[0];
 				if (Directory.Exists(absPath))
 				{
 					absPath += "\\";

@@ -394,14 +394,12 @@ namespace SelriNo
 		    // so node "b" under ">a" gives "\a\b\".
 		    StringBuilder sb = new StringBuilder();
 
-            TreeNode pnode;
 		    do
 		    {
 			    sb.Insert(0,node.Text.Replace(">","") + "\\");
 
-                pnode = node.Parent;
-                node = pnode;
-            } while (pnode != null);
+                node = node.Parent;
+            } while (node != null);
 
             return sb.ToString();
         }
@@ -581,8 +579,7 @@ namespace SelriNo
 		    }
 		    if (item.Text.StartsWith(">"))
 		    {
-			    object tag = item.Tag;
-			    if (tag != null)
+			    if (item.Tag != null)
 			    {
 				    ShowList((TreeNode)item.Tag);
 				    return;

@@ -97,9 +97,7 @@ namespace SelriNo
 
         private void FormHardware_Load(object sender, EventArgs e)
         {
-            List<HardwareData> d = Hardware.hardware;
-
-            foreach (HardwareData hd in d)
+            foreach (HardwareData hd in Hardware.hardware)
             {
                 comboHard.Items.Add(hd.name);
             }

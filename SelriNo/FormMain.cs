@@ -129,8 +129,7 @@ namespace SelriNo
 
         private void buttonCreateChain_Click(object sender, EventArgs e)
         {
-            DialogResult dialogResult1 = MessageBox.Show(Localize.LoadString("CreateChain"), Localize.LoadString("Confirm"), MessageBoxButtons.YesNo, MessageBoxIcon.Question);
-            if (dialogResult1 == DialogResult.No)
+            if (MessageBox.Show(Localize.LoadString("CreateChain"), Localize.LoadString("Confirm"), MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
             {
                 return;
             }
@@ -149,8 +148,7 @@ namespace SelriNo
 
         private void buttonDelChain_Click(object sender, EventArgs e)
         {
-            DialogResult dialogResult1 = MessageBox.Show(Localize.LoadString("DelAllExtension"), Localize.LoadString("Confirm"), MessageBoxButtons.YesNo, MessageBoxIcon.Question);
-            if (dialogResult1 == DialogResult.No)
+            if (MessageBox.Show(Localize.LoadString("DelAllExtension"), Localize.LoadString("Confirm"), MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
             {
                 return;
             }

@@ -25,7 +25,6 @@ namespace SelriNo
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
 
-            string tempFolder = FileConfig.tempFolder;
             // With arguments, no main window is shown and the process ends when the single action
             // returns; more than one argument does nothing.
             if (args.Length > 0)
@@ -79,7 +78,7 @@ namespace SelriNo
             expanddata.filedata = new List<tagFileData>();
             // The archive state and file list are read first, because ExpandArchiveFromData needs
             // them filled in.
-            DealArchive.GetArchiveState((Form)null, path, ref expanddata.ars, ref expanddata.filedata);
+            DealArchive.GetArchiveState(null, path, ref expanddata.ars, ref expanddata.filedata);
 
             expanddata.createfolder = true;
             expanddata.destfolder = folder;
@@ -94,7 +93,7 @@ namespace SelriNo
         private static void ArchiveFileFromConfig(string path)
         {
             ArchiveSetting arc = new ArchiveSetting();
-            DealArchive.GetArchiveState((Form)null, path, ref arc);
+            DealArchive.GetArchiveState(null, path, ref arc);
             // The saved target is a full path; it is split into a folder with a trailing backslash
             // and a bare name. For example, C:\a\b.txt becomes folder "C:\a\" and name "b.txt".
             string targetPath = arc.targetPath;
@@ -233,8 +232,7 @@ namespace SelriNo
         {
             if (File.Exists(path))
             {
-                DialogResult dialogResult1 = MessageBox.Show(path + "\r\n" + Localize.LoadString("OverWrite"), Localize.LoadString("Confirm"), MessageBoxButtons.YesNo, MessageBoxIcon.Question);
-                if (dialogResult1 == DialogResult.No)
+                if (MessageBox.Show(path + "\r\n" + Localize.LoadString("OverWrite"), Localize.LoadString("Confirm"), MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
                 {
                     return false;
                 }
